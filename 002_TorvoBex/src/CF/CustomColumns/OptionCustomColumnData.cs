@@ -1,0 +1,25 @@
+namespace TorvoBex.CF.CustomColumns
+{
+    public class OptionCustomColumnData : BaseCustomColumnProp
+    {
+        public OptionCustomColumnData(string valueType)
+            : base(valueType)
+        {
+        }
+
+        public override bool IsCustom
+        {
+            get { return false; }
+        }
+
+        public override string GetDataColumnType()
+        {
+            return "nvarchar";
+        }
+
+        public override string GetDefaultLength()
+        {
+            return "64";
+        }
+    }
+}

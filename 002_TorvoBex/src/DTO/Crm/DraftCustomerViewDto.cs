@@ -1,0 +1,6 @@
+namespace TorvoBex.DTO.Crm
+{
+    public class DraftCustomerViewDto
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace TorvoBex.DTO
+{
+    public class PagerParameter
+    {
+        public string FilterString { get; set; }
+
+        public string SortInfoString { get; set; }
+    }
+}
