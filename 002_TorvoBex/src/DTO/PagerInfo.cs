@@ -1,7 +1,6 @@
 namespace TorvoBex.DTO
 {
 
-    public delegate void PageInfoChanged(PagerInfo pagerInfo);
     public class PagerInfo
     {
         public event PageInfoChanged OnPageInfoChanged;

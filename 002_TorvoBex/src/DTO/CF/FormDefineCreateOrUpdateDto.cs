@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
-using TorvoBex.Model.CF;
 
 namespace TorvoBex.DTO.CF
 {

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
-using TorvoBex.Model.CF;
 
 namespace TorvoBex.DTO.CF
 {
