@@ -2,6 +2,7 @@ namespace TorvoBex.Client
 {
     using DevExpress.XtraEditors;
     using TorvoBex.Client.Properties;
+    using TorvoBex.DTO;
     using TorvoBex.Framework;
     using TorvoBex.Framework.Utility;
     using TorvoBex.Model;
@@ -15,6 +16,7 @@ namespace TorvoBex.Client
     using System.Linq;
     using System.Net;
     using System.Windows.Forms;
+    using AppContext = TorvoBex.Framework.AppContext;
 
     public class UCLogin : XtraUserControl
     {
@@ -177,7 +179,7 @@ namespace TorvoBex.Client
                                 Configuration config_2 = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
                                 config_2.AppSettings.Settings.Remove("UserCode");
                                 config_2.AppSettings.Settings.Remove("Pwd");
-                                config_2.Save();
+                                config_2.Save(ConfigurationSaveMode.Full);
                             }
                         }
                         catch

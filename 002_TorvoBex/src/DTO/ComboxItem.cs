@@ -5,6 +5,16 @@ namespace TorvoBex.DTO
     /// </summary>
     public class ComboxItem
     {
+        public ComboxItem()
+        {
+        }
+
+        public ComboxItem(string text, string value)
+        {
+            this.Text = text;
+            this.Value = value;
+        }
+
         /// <summary>
         /// 控件里显示的文本
         /// </summary>

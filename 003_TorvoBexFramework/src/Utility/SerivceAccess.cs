@@ -7,26 +7,18 @@ using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.ServiceModel;
 using System.Text;
-using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.ViewInfo;
-using DevExpress.XtraRichEdit;
-using DevExpress.XtraTreeList;
-using DevExpress.XtraTreeList.Nodes;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Newtonsoft.Json.Converters;
+using Keys = TorvoBex.Utility.Keys;
 using TorvoBex.Model;
 using TorvoBex.Model.DTO;
 using TorvoBex.Utility;
-using TorvoBex.IAuthorizationService;
-using TorvoBex.Framework.Storage;
-using TorvoBex.Framework.VirtualMachine.Symbol;
-using TorvoBex.Framework.Extentsion;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Reflection;
 using System.Security.Cryptography;
-using TorvoBex.Utility.Models;
 
 namespace TorvoBex.Framework.Utility
 {

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using TorvoBex.Model.DTO;
+
+namespace TorvoBex.Service.Crm
+{
+    public interface IFormDistributeService
+    {
+        List<FormDistributeDTO> GetDistributeUsers(long intentCustomerId);
+    }
+}
