@@ -13,6 +13,7 @@ using TorvoBex.Model;
 using System.ComponentModel.DataAnnotations;
 using System.Reflection;
 using TorvoBex.Service.Sys;
+using TorvoBex.Utility;
 
 namespace TorvoBex.Framework
 {
@@ -278,7 +279,7 @@ namespace TorvoBex.Framework
             {
                 var category = ServiceFactory.Invoke<IRequiredFieldService, RequiredCategoryViewDto>(f =>
                     f.GetRequiredCategory(requiredAtt.CategoryKey));
-                var requiredFields = category == null || !category.Fields.Any() ? null : category.Fields.Where(a => a.ValidateType != StValidationType.None).ToList();
+                var requiredFields = category == null || !category.Fields.Any() ? null : category.Fields.Where(a => (StValidationType)a.ValidateType != StValidationType.None).ToList();
                 AddRequiredControls(parent, requiredFields, dxValidationProvider);
             }
         }
@@ -356,7 +357,7 @@ namespace TorvoBex.Framework
             Type t = typeof(BrowsableAttribute);
             PropertyDescriptorCollection pc = TypeDescriptor.GetProperties(obj);
             AttributeCollection atts = pc[propertyName].Attributes;
-            FieldInfo field = t.GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+            FieldInfo field = t.GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic) ?? t.GetField("<Browsable>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic);
             field.SetValue(atts[t], visible);
         }
 
@@ -365,7 +366,7 @@ namespace TorvoBex.Framework
             Type t = typeof(ReadOnlyAttribute);
             PropertyDescriptorCollection pc = TypeDescriptor.GetProperties(obj);
             AttributeCollection atts = pc[propertyName].Attributes;
-            FieldInfo field = t.GetField("isReadOnly", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.CreateInstance);
+            FieldInfo field = t.GetField("isReadOnly", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.CreateInstance) ?? t.GetField("<IsReadOnly>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic);
             field.SetValue(atts[t], readOnly);
         }
     }

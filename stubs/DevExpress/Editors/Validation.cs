@@ -220,23 +220,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         }
     }
 
-    // Passes when the value's text matches the regular expression (an empty expression accepts everything).
-    public class RegexValidationRule : ValidationRule
-    {
-        public RegexValidationRule(string name, string pattern)
-        {
-            Name = name;
-            Pattern = pattern;
-        }
-
-        public string Pattern { get; }
-
-        public override bool Validate(Control control, object value)
-        {
-            return string.IsNullOrEmpty(Pattern) || Regex.IsMatch(ConditionValidationRule.ToText(value), Pattern);
-        }
-    }
-
     public class DXValidationProvider : Component, ISupportInitialize
     {
         private readonly Dictionary<Control, ValidationRule> rules = new Dictionary<Control, ValidationRule>();
