@@ -18,7 +18,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraPivotGrid;
 using TorvoBex.Framework;
-using Utility;
 using TorvoBex.Framework.Utility;
 using System.Linq;
 using TorvoBex.DTO;

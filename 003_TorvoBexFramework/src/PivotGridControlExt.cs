@@ -6,7 +6,6 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Threading;
-using Utility;
 
 namespace TorvoBex.Framework
 {

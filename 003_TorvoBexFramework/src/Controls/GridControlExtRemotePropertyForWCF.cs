@@ -5,7 +5,6 @@ using System.IO;
 using DevExpress.XtraEditors;
 using TorvoBex.Service.Sys;
 using TorvoBex.Model;
-using Utility;
 using TorvoBex.Framework.Utility;
 
 namespace TorvoBex.Framework.Controls

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using TorvoBex.Framework;
-using TorvoBex.Framework.Validation;
 using System.Data;
 using TorvoBex.Framework.Utility;
 using TorvoBex.Service.Sys;
