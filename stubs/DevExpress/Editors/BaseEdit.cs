@@ -520,6 +520,14 @@ namespace DevExpress.XtraEditors
                     ValidateEditText();
                 }
             }
+
+            // Mono leaves ChangingText set when the shown text did not change, so the user's next edit would pass
+            // for the control's own; clear it after each update, as .NET's Text setter does.
+            protected override void UpdateEditText()
+            {
+                base.UpdateEditText();
+                ChangingText = false;
+            }
         }
     }
 

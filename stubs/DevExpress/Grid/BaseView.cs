@@ -498,7 +498,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (args.Valid) ValidatingEditor?.Invoke(this, args);
             if (!args.Valid)
             {
-                MessageBox.Show(string.IsNullOrEmpty(args.ErrorText) ? "无效的值" : args.ErrorText, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                XtraMessageBox.Show(string.IsNullOrEmpty(args.ErrorText) ? "无效的值" : args.ErrorText, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
             value = args.Value;
