@@ -31,6 +31,7 @@ namespace FastReport
             Controls.Add(txtText);
             Controls.Add(bar);
             CancelButton = btnCancel;
+            Shown += (s, e) => txtText.Select(0, 0);
         }
 
         private void BtnSave_Click(object sender, EventArgs e)
@@ -75,6 +76,7 @@ namespace FastReport
                 });
             Controls.Add(txtPreview);
             Controls.Add(bar);
+            Shown += (s, e) => txtPreview.Select(0, 0);
         }
 
         private static void AddButton(Control bar, string name, string text, EventHandler click)
