@@ -37,6 +37,13 @@ namespace ICSharpCode.TextEditor
             Colourize();
         }
 
+        // Mono's RichTextBox drops colours set before its window exists.
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            Colourize();
+        }
+
         private void Colourize()
         {
             if (colouring)

@@ -165,8 +165,10 @@ namespace TorvoBex.Tests
 
         private static void Type(InputDialog dialog, string text)
         {
-            var spinner = (NumericUpDown)Ui.Get<SpinEdit>(dialog, "inputControl").Controls[0];
-            spinner.Controls.OfType<TextBox>().Single().Text = text;
+            var edit = Ui.Get<SpinEdit>(dialog, "inputControl");
+            Ui.Call(edit, "OnEnter", EventArgs.Empty);
+            ((NumericUpDown)edit.Controls[0]).Controls.OfType<TextBox>().Single().Text = text;
+            Ui.Call(edit, "OnLeave", EventArgs.Empty);
         }
 
         // Shows the dialog modally and lets the user act on it once it is up; closes it if the user did not.

@@ -134,11 +134,10 @@ namespace TorvoBex.Tests
             {
                 using (var form = new Form())
                 {
-                    var editor = new SyntaxTextEditor();
+                    // as a designer sets it up: mode and text before the editor is shown
+                    var editor = new SyntaxTextEditor { Highlighting = "SQL", Text = "select name from customer" };
                     form.Controls.Add(editor);
                     form.Show();
-                    editor.Text = "select name from customer";
-                    editor.Highlighting = "SQL";
                     editor.Select(0, 6);
                     var keyword = editor.SelectionColor;
                     editor.Select(7, 4);

@@ -494,8 +494,10 @@ namespace DevExpress.XtraEditors
             return Properties.IsFloatValue ? number : Math.Round(number);
         }
 
+        // What the user has typed is taken over before the value is pushed back into the spinner.
         protected override void OnPropertiesChanged()
         {
+            (Inner as Spinner)?.Commit();
             if (EditValue != null)
             {
                 EditValue = EditValue;
