@@ -420,6 +420,7 @@ namespace TorvoBex.Framework
                         {
                             f.Delete(template.TemplateId);
                         });
+                    gcReportTemplate.DataSource = ServiceFactory.Invoke<IReportTemplateService, List<TorvoBex.Model.Sys.ReportTemplate>>(f => f.GetReportTemplateList(classCode));
                 }
             }
         }

@@ -223,6 +223,8 @@ namespace TorvoBex.Example
             });
             ui.Controls.Add(pivot);
             ui.Controls.Add(bar);
+            // 没有GridControlExt时由宿主交给透视表布局的服务器调用
+            GridControlExt.Remote = new GridControlExtRemotePropertyForWCF();
             pivot.LoadProperty();
             Console.WriteLine("透视表 " + pivot.GetGridId() + ": " + data.Count + " 条派单");
             Run("派单统计", ui);

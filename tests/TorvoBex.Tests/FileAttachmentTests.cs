@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Layout;
 using TorvoBex.Framework;
 using TorvoBex.Selector;
@@ -134,6 +135,32 @@ namespace TorvoBex.Tests
         }
 
         [Fact]
+        public void DescriptionTypedInModifyMode_IsSavedWithTheAttachment_ViewModeCannotChangeIt()
+        {
+            string refId = "T8-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string png = Picture("desc.png");
+            Ui.Run(() =>
+            {
+                using (var form = Open(refId, HandleMode.Modify))
+                {
+                    using (OnDialog(d => Choose(d, png)))
+                    {
+                        Ui.Get<ToolStripMenuItem>(form, "ItemAdd").PerformClick();
+                    }
+                    Assert.Equal("填写文件描述", form._fileAttachmentList.Single().Description);
+                    ClickDescription(form).Controls.OfType<TextBox>().Single().Text = "客厅效果图";
+                    Click(form, "btnSave");
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                }
+                using (var form = Open(refId, HandleMode.View))
+                {
+                    Assert.Null(ClickDescription(form));
+                    Assert.Equal("客厅效果图", form._fileAttachmentList.Single().Description);
+                }
+            });
+        }
+
+        [Fact]
         public void SaveOfASealedList_ShowsTheMessage_AndTheUnsavedFilesRefuseDownload()
         {
             string refId = "T8-" + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -175,6 +202,20 @@ namespace TorvoBex.Tests
             var form = new FrmUploadFileManage(refId, "客户附件", mode, null, isCopyToNewRefId);
             form.Show();
             return form;
+        }
+
+        /// <summary>
+        /// Clicks the description field of the first card and returns the editor that opened there, if any.
+        /// </summary>
+        private static Control ClickDescription(FrmUploadFileManage form)
+        {
+            var view = Ui.Get<LayoutView>(form, "lavConstructionPlanPic");
+            var field = Ui.Get<LayoutViewColumn>(form, "colDescription").LayoutViewField;
+            view.FocusedRowHandle = 0;
+            Rectangle card = (Rectangle)Ui.Call(view, "CardBounds", 0);
+            Point point = new Point(card.X + field.Location.X + field.Size.Width - 5, card.Y + field.Location.Y + field.Size.Height / 2 + 4);
+            Ui.Call(Ui.Get<Control>(view, "panel"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0));
+            return view.ActiveEditor;
         }
 
         private string Picture(string name)

@@ -285,7 +285,8 @@ namespace TorvoBex.Tests
                         Rectangle cell = surface.GetCellDisplayRectangle(surface.Columns["colCustomerName"].Index, 1, false);
                         Ui.Call(surface, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0));
                         Ui.Call(surface, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0));
-                        return surface.GetClipboardContent().GetText().TrimEnd();
+                        Ui.Call(surface, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.C));
+                        return Clipboard.GetText().TrimEnd();
                     };
                     Assert.Equal("陈丽", pressAndCopyName(Keys.Control | Keys.Y));
                     Assert.Equal(GridMultiSelectMode.CellSelect, ui.gvMain.OptionsSelection.MultiSelectMode);

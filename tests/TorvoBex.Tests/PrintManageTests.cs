@@ -170,6 +170,8 @@ namespace TorvoBex.Tests
                 Assert.Equal(TinyReport, ServiceFactory.Invoke<IReportTemplateService, string>(f => f.GetTemplateContentById(copy.TemplateId)));
                 Ui.Get<ToolStripMenuItem>(form, "btnDel").PerformClick();
                 Assert.Equal(new[] { "确认要删除此模板吗？" }, Ui.Messages);
+                var view = Ui.Get<GridView>(form, "gvReportTemplate");
+                Assert.DoesNotContain("简版副本", Enumerable.Range(0, view.RowCount).Select(i => ((ReportTemplate)view.GetRow(i)).TemplateName));
                 form.Close();
             });
             Assert.DoesNotContain(list(), t => t.TemplateName == "简版副本");

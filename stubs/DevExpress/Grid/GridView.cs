@@ -492,6 +492,13 @@ namespace DevExpress.XtraGrid.Views.Grid
                 ToggleCheck(cell.X, cell.Y);
                 e.Handled = true;
             }
+            else if (e.KeyData == (Keys.Control | Keys.C))
+            {
+                // The selection goes to the clipboard as ClipboardCopyMode says (with or without the column headers).
+                DataObject content = Surface.GetClipboardContent();
+                if (content != null) Clipboard.SetDataObject(content, true);
+                e.Handled = true;
+            }
         }
 
         private void Surface_KeyPress(object sender, KeyPressEventArgs e)

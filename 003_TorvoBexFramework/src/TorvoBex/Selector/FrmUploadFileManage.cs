@@ -140,6 +140,7 @@ namespace TorvoBex.Selector
                
                 this.IsShowSaveButton = true;
                 lavConstructionPlanPic.OptionsBehavior.Editable = true;
+                lavConstructionPlanPic.OptionsBehavior.ReadOnly = false;
                 this.AddOtherItem("\uF055 添加文件",new ItemClickEventHandler(FrmUploadFileManage_AddFileButtonClick));
                 if (isAllowDelete == false)
                 {
