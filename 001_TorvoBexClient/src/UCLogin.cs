@@ -126,6 +126,8 @@ namespace TorvoBex.Client
                     var response = ServiceFactory.Invoke<IAuthenticationService, LoginResponse>(f => f.Login(this.txtUserCode.Text, this.txtPwd.Text, (this.cbxOrg.SelectedItem as ComboxItem).Value.ToString(), "Client", MachineHelper.GetMachineKey(), this.IsCompulsory, lockKey, clientVersionNo));
                     if (response.ServerVersion != AppContext.ClientVersion)
                     {
+                        this.lblMsg.Visible = false;
+                        base.Cursor = Cursors.Default;
                         MessageHelper.ShowError("客户端版本与服务端要求版本不一致！");
                     }
                     else
@@ -207,11 +209,12 @@ namespace TorvoBex.Client
                             // check if local hash has changed otherwise download file
                             var localHash = Security.GetFileMD5(fileInfo);
 
-                            var wc = new WebClient();
-
-                            if (serverHash != localHash)
+                            using (var wc = new WebClient())
                             {
-                                wc.DownloadFile(yPath + loginLogoWebPath, System.Windows.Forms.Application.StartupPath + "\\LoginLogo.png");
+                                if (serverHash != localHash)
+                                {
+                                    wc.DownloadFile(yPath + loginLogoWebPath, System.Windows.Forms.Application.StartupPath + "\\LoginLogo.png");
+                                }
                             }
                         }
                         catch (Exception ex)
@@ -480,7 +483,7 @@ namespace TorvoBex.Client
             if (!string.IsNullOrEmpty(AppContext.OrgCode))
             {
                 this.txtUserCode.Text = AppContext.UserCode;
-                this.txtUserCode.Text = "";
+                this.txtPwd.Text = "";
                 foreach (object item in this.cbxOrg.Properties.Items)
                 {
                     ComboxItem orgItem = (ComboxItem)item;

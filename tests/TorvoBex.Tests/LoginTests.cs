@@ -102,6 +102,28 @@ namespace TorvoBex.Tests
         }
 
         [Fact]
+        public void ReLogin_KeepsTheUserCodeAndOrganisationOfTheSession()
+        {
+            Ui.Run(() =>
+            {
+                AppContext.OrgCode = "002";
+                AppContext.UserCode = "admin";
+                using (var form = new FrmLogin())
+                {
+                    form.Show();
+                    var login = form.Controls.OfType<UCLogin>().Single();
+                    Assert.Equal("admin", Ui.Get<TextEdit>(login, "txtUserCode").Text);
+                    Assert.False(Ui.Get<TextEdit>(login, "txtUserCode").Enabled);
+                    Assert.Equal("002", ((TorvoBex.DTO.ComboxItem)Ui.Get<ComboBoxEdit>(login, "cbxOrg").SelectedItem).Value);
+                    Ui.Get<TextEdit>(login, "txtPwd").Text = "admin123";
+                    Ui.Call(login, "btnLogin_Click", null, EventArgs.Empty);
+                    Assert.Empty(Ui.Messages);
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                }
+            });
+        }
+
+        [Fact]
         public void UserLoggedInElsewhere_IsAskedAndForcedIn()
         {
             ServiceFactory.Invoke<IAuthenticationService, object>(f => f.Login("zhangsan", "888888", "002", "Client", "another-machine", false, "", "1.0.0.0"));

@@ -88,6 +88,23 @@ namespace TorvoBex.Tests
             Assert.Equal(3, pager.CurrenetPageIndex);
             Assert.Equal(2, pager.PageSize);
             Assert.Equal(41, pager.RecordCount);
+            Assert.Equal(21, pager.TotalPages);
+        }
+
+        [Fact]
+        public void EntityCollection_KeepsRemovedAndClearedEntitiesAsDeleted()
+        {
+            var list = new TorvoBex.Model.EntityCollection<TorvoBex.Model.Sys.FileAttachment>();
+            var saved = new TorvoBex.Model.Sys.FileAttachment { __State = System.Data.DataRowState.Unchanged };
+            var removed = new TorvoBex.Model.Sys.FileAttachment { __State = System.Data.DataRowState.Modified };
+            list.Add(removed);
+            list.Add(saved);
+            list.Add(new TorvoBex.Model.Sys.FileAttachment { __State = System.Data.DataRowState.Added });
+            list.Remove(removed);
+            list.Clear();
+            Assert.Empty(list);
+            Assert.Equal(new[] { removed, saved }, list.GetAllList());
+            Assert.All(list.GetAllList(), f => Assert.Equal(System.Data.DataRowState.Deleted, f.__State));
         }
 
         [Fact]
@@ -102,6 +119,7 @@ namespace TorvoBex.Tests
 
             Assert.True(new NavBarItemDto { PRCode = "P1", Caption = "a" }.Equals(new NavBarItemDto { PRCode = "P1", Caption = "b" }));
             Assert.False(new NavBarItemDto { PRCode = "P1" }.Equals(new NavBarItemDto { PRCode = "P2" }));
+            Assert.Equal(2, new[] { new NavBarItemDto { PRCode = "P1" }, new NavBarItemDto { PRCode = "P1" }, new NavBarItemDto { PRCode = "P2" } }.Distinct().Count());
 
             Assert.Equal(new[] { FormDefineColumnType.Long, FormDefineColumnType.Date, FormDefineColumnType.Bool }, FormDefineColumnType.GetNoLengthTypes());
 

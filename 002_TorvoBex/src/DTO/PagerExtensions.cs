@@ -10,7 +10,8 @@ namespace TorvoBex.DTO
             {
                 CurrenetPageIndex = list.PageIndex,
                 PageSize = list.PageSize,
-                RecordCount = list.TotalCount
+                RecordCount = list.TotalCount,
+                TotalPages = list.TotalPages
             };
         }
     }

@@ -28,6 +28,14 @@ namespace TorvoBex.Model
             base.RemoveItem(index);
         }
 
+        protected override void ClearItems()
+        {
+            while (this.Count > 0)
+            {
+                this.RemoveItem(this.Count - 1);
+            }
+        }
+
         /// <summary>
         /// 当前实体与已删除实体
         /// </summary>

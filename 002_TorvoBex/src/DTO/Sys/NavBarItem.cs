@@ -52,6 +52,11 @@ namespace TorvoBex.DTO.Sys
                 return true;
             return base.Equals(obj);
         }
+
+        public override int GetHashCode()
+        {
+            return (this.PRCode ?? "").GetHashCode();
+        }
     }
 
     /// <summary>
