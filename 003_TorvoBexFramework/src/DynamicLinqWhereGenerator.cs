@@ -70,7 +70,8 @@ namespace TorvoBex.Framework
                 case BinaryOperatorType.Less: return string.Format("({0} < {1})", left, right);
                 case BinaryOperatorType.LessOrEqual: return string.Format("({0} <= {1})", left, right);
                 case BinaryOperatorType.GreaterOrEqual: return string.Format("({0} >= {1})", left, right);
-                default: return FormatLike(left, theOperator.RightOperand as OperandValue, right);
+                case BinaryOperatorType.Like: return FormatLike(left, theOperator.RightOperand as OperandValue, right);
+                default: throw new NotSupportedException(theOperator.OperatorType.ToString());
             }
         }
 
@@ -94,7 +95,11 @@ namespace TorvoBex.Framework
             {
                 return string.Format("({0} == null)", operand);
             }
-            return string.Format("!({0})", operand);
+            if (theOperator.OperatorType == UnaryOperatorType.Not)
+            {
+                return string.Format("!({0})", operand);
+            }
+            throw new NotSupportedException(theOperator.OperatorType.ToString());
         }
 
         public object Visit(GroupOperator theOperator)
@@ -126,7 +131,8 @@ namespace TorvoBex.Framework
                 case FunctionOperatorType.Contains: return string.Format("{0}.Contains({1})", args[0], args[1]);
                 case FunctionOperatorType.StartsWith: return string.Format("{0}.StartsWith({1})", args[0], args[1]);
                 case FunctionOperatorType.EndsWith: return string.Format("{0}.EndsWith({1})", args[0], args[1]);
-                default: return string.Format("String.IsNullOrEmpty({0})", args[0]);
+                case FunctionOperatorType.IsNullOrEmpty: return string.Format("String.IsNullOrEmpty({0})", args[0]);
+                default: throw new NotSupportedException(theOperator.OperatorType.ToString());
             }
         }
     }

@@ -113,6 +113,11 @@ namespace TorvoBex.Framework
                 {
                     pname = frm.printTemplateName;
                     remark = frm.remark;
+                    if (pname == "")
+                    {
+                        MessageHelper.ShowError("模板名称不能为空！");
+                        return;
+                    }
                 }
                 else
                     return;

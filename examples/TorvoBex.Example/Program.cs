@@ -1,5 +1,6 @@
 namespace TorvoBex.Example
 {
+    using DevExpress.Data.PivotGrid;
     using DevExpress.XtraEditors;
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid.Views.Grid;
@@ -49,7 +50,13 @@ namespace TorvoBex.Example
             }
             if (command == "paging")
             {
-                PrintPaging(extra == null ? 1 : int.Parse(extra));
+                int pageIndex = 1;
+                if (extra != null && !int.TryParse(extra, out pageIndex))
+                {
+                    Console.WriteLine(Usage);
+                    return 1;
+                }
+                PrintPaging(pageIndex);
                 return 0;
             }
             var commands = new Dictionary<string, Action>
@@ -206,7 +213,7 @@ namespace TorvoBex.Example
             {
                 new PivotGridField { Name = "fieldUserName", FieldName = "UserName", Caption = "人员", Area = PivotArea.RowArea },
                 new PivotGridField { Name = "fieldPostName", FieldName = "PostName", Caption = "岗位", Area = PivotArea.ColumnArea },
-                new PivotGridField { Name = "fieldPostCode", FieldName = "PostCode", Caption = "派单数", Area = PivotArea.DataArea }
+                new PivotGridField { Name = "fieldPostCode", FieldName = "PostCode", Caption = "派单数", Area = PivotArea.DataArea, SummaryType = PivotSummaryType.Count }
             });
             pivot.DataSource = data;
             pivot.EndInit();

@@ -416,7 +416,8 @@ namespace TorvoBex.Tests
                     new Material { Id = 4, ParentId = 2, Name = "地砖", Price = 95m },
                     new Material { Id = 5, ParentId = 2, Name = "墙砖", Price = 65m },
                     new Material { Id = 6, ParentId = 1, Name = "涂料" },
-                    new Material { Id = 7, ParentId = 6, Name = "乳胶漆", Price = 320m }
+                    new Material { Id = 7, ParentId = 6, Name = "乳胶漆", Price = 320m },
+                    new Material { Id = 8, ParentId = 0, Name = "辅料" }
                 };
             }
         }
@@ -432,14 +433,14 @@ namespace TorvoBex.Tests
                     var tree = ui.tlMaterial;
                     Func<IEnumerable<TreeListNode>, string> names = nodes => string.Join(",", nodes.Select(n => (string)n.GetValue("Name")).OrderBy(n => n, StringComparer.Ordinal));
                     var all = tree.GetAllNodes(true);
-                    foreach (string name in new[] { "瓷砖", "地板" })
+                    foreach (string name in new[] { "瓷砖", "地板", "辅料" })
                     {
                         tree.FocusedNode = all.Single(n => (string)n.GetValue("Name") == name);
                         Ui.Call(Surface(tree), "OnKeyDown", new KeyEventArgs(Keys.Space));
                     }
-                    Assert.Equal("地板,地砖,墙砖", names(tree.GetAllCheckNodes()));
-                    Assert.Equal("乳胶漆,地板,地砖,墙砖", names(tree.GetAllNodes()));
-                    Assert.Equal("乳胶漆,地板,地砖,墙砖,涂料,瓷砖", names(all));
+                    Assert.Equal("地板,地砖,墙砖,辅料", names(tree.GetAllCheckNodes()));
+                    Assert.Equal("乳胶漆,地板,地砖,墙砖,辅料", names(tree.GetAllNodes()));
+                    Assert.Equal("乳胶漆,全部,地板,地砖,墙砖,涂料,瓷砖,辅料", names(all));
                     Assert.Equal("地砖", tree.GetFirstLeafNode().GetValue("Name"));
                 }
             });
@@ -457,13 +458,19 @@ namespace TorvoBex.Tests
                     {
                         var config = (TreeListExtConfig)form;
                         config.dgvConfig.Rows[0].Cells["colHeadTitle"].Value = "材料名称";
+                        Assert.Equal("行数", config.dgvConfig.Rows[1].Cells["colFooter"].Value);
                         config.dgvConfig.Rows[1].Cells["colFooter"].Value = "合计";
+                        config.dgvConfig.Rows[0].Cells["colFooter"].Value = "文本";
+                        config.dgvConfig.Rows[0].Cells["colText"].Value = "小计";
                         config.ShowVertLine = false;
                         ((Button)config.Controls.Find("btnOK", true)[0]).PerformClick();
                     });
+                    ui.tlMaterial.Columns["Price"].SummaryFooter = DevExpress.XtraTreeList.SummaryItemType.Count;
                     ClickMenu(ui.tlMaterial, "mnuSetProperty");
                     Assert.Equal("材料名称", ui.tlMaterial.Columns["Name"].Caption);
                     Assert.Equal(DevExpress.XtraTreeList.SummaryItemType.Sum, ui.tlMaterial.Columns["Price"].SummaryFooter);
+                    Assert.Equal(DevExpress.XtraTreeList.SummaryItemType.Custom, ui.tlMaterial.Columns["Name"].SummaryFooter);
+                    Assert.Equal("小计", ui.tlMaterial.Columns["Name"].SummaryFooterStrFormat);
                     Assert.False(ui.tlMaterial.OptionsView.ShowVertLines);
                     SaveSealed(() => ClickMenu(ui.tlMaterial, "mnuSaveProperty"), "MaterialUI_tlMaterial");
                 }

@@ -269,7 +269,7 @@ namespace TorvoBex.Framework.Controls
         {
             if (this.CurrGridView.GetRow(e.RowHandle) is EntityBase)
             {
-                (this.CurrGridView.GetRow(e.RowHandle) as EntityBase).OnPropertyChanged(e.Column.Name);
+                (this.CurrGridView.GetRow(e.RowHandle) as EntityBase).OnPropertyChanged(e.Column.FieldName);
             }
         }
         private void CurrGridView_CustomDrawRowIndicator(object sender, RowIndicatorCustomDrawEventArgs e)
@@ -623,7 +623,7 @@ namespace TorvoBex.Framework.Controls
                     column = this.CurrGridView.Columns[config.dgvConfig.Rows[i].Cells["colDataPropertyName"].Value.ToString()];
                     if (column == null)
                     {
-                        return;
+                        continue;
                     }
                     column.Caption = config.dgvConfig.Rows[i].Cells["colHeadTitle"].Value.ToString();
                     column.Visible = (bool)config.dgvConfig.Rows[i].Cells["colDisplay"].Value;
@@ -636,7 +636,7 @@ namespace TorvoBex.Framework.Controls
                     if (config.dgvConfig.Rows[i].Cells["colFooter"].Value != null)
                     {
                         itemIndex = ((DataGridViewComboBoxCell)config.dgvConfig.Rows[i].Cells["colFooter"]).Items.IndexOf(config.dgvConfig.Rows[i].Cells["colFooter"].Value);
-                        if (itemIndex != -1 && itemIndex != 6)
+                        if (itemIndex != -1 && (itemIndex != 6 || column.SummaryItem != null))
                         {
                             if (column.SummaryItem != null)
                             {

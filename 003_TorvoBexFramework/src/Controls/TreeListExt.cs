@@ -231,7 +231,7 @@ namespace TorvoBex.Framework.Controls
         {
             if (this == null) return;
             string[] arrFix = new String[3] { "无", "左边冻结", "右边冻结" };
-            string[] arrFoot = new String[7] { "无", "合计", "最小值", "最大值", "行数", "平均值", "文本" };
+            string[] arrFoot = new String[7] { "合计", "最小值", "最大值", "行数", "平均值", "文本", "无" };
             string[] arrPop = new string[6] { "默认", "列表", "多选列表", "日期", "日期(带快捷选项)", "日期(带多选项)" };
 
             TreeListExtConfig dlg = new TreeListExtConfig(this);
@@ -273,7 +273,7 @@ namespace TorvoBex.Framework.Controls
                 nrow["Name"] = col.Name;
                 nrow["HeadTitle"] = col.Caption;
                 nrow["Footer"] = arrFoot[(int)col.SummaryFooter];
-                if (col.SummaryFooter == SummaryItemType.None)
+                if (col.SummaryFooter == SummaryItemType.Custom)
                 {
                     nrow["Text"] = col.SummaryFooterStrFormat;
                 }
@@ -292,7 +292,7 @@ namespace TorvoBex.Framework.Controls
                     col = this.Columns[dlg.dgvConfig.Rows[i].Cells["colDataPropertyName"].Value.ToString()];
                     if (col == null)
                     {
-                        return;
+                        continue;
                     }
                     //应用修改
                     col.Caption = dlg.dgvConfig.Rows[i].Cells["colHeadTitle"].Value.ToString();
@@ -309,7 +309,7 @@ namespace TorvoBex.Framework.Controls
                         {
                             col.SummaryFooter = (SummaryItemType)idx;
                             col.SummaryFooterStrFormat = "{0}";
-                            if (idx == (int)SummaryItemType.None)
+                            if (idx == (int)SummaryItemType.Custom)
                             {
                                 col.SummaryFooterStrFormat = dlg.dgvConfig.Rows[i].Cells["colText"].Value.ToString();
                             }

@@ -16,9 +16,6 @@ namespace TorvoBex.Framework.Controls
         {
             dgvConfig.Columns.Remove("colDisplayFormatType");
             dgvConfig.Columns.Remove("colDisplayFormat");
-            DataGridViewComboBoxColumn colFooter = (DataGridViewComboBoxColumn)dgvConfig.Columns["colFooter"];
-            colFooter.Items.Clear();
-            colFooter.Items.AddRange(new string[] { "无", "合计", "最小值", "最大值", "行数", "平均值", "文本" });
             flpProperty.Controls.Remove(chkShowRowNum);
             numColumnHeadHeight = AddNumber("numColumnHeadHeight", "列头高度");
             chkShowHorzLine = AddCheck("chkShowHorzLine", "显示横线");

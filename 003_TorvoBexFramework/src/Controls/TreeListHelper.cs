@@ -17,6 +17,10 @@ namespace TorvoBex.Framework.Controls
             List<TreeListNode> checkedNodes = new List<TreeListNode>();
             foreach (TreeListNode Tn in treeList.Nodes)
             {
+                if (Tn.Nodes.Count == 0 && Tn.CheckState == CheckState.Checked)
+                {
+                    checkedNodes.Add(Tn);
+                }
                 TreeListNode node = Tn;
                 Stack<TreeListNode> treeNodes = new Stack<TreeListNode>();
                 treeNodes.Push(node);
@@ -50,6 +54,10 @@ namespace TorvoBex.Framework.Controls
             List<TreeListNode> checkedNodes = new List<TreeListNode>();
             foreach (TreeListNode Tn in treeList.Nodes)
             {
+                if (Tn.Nodes.Count == 0 || isIncludeParentNode)
+                {
+                    checkedNodes.Add(Tn);
+                }
                 TreeListNode node = Tn;
                 Stack<TreeListNode> treeNodes = new Stack<TreeListNode>();
                 treeNodes.Push(node);

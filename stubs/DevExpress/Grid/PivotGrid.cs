@@ -1,5 +1,5 @@
 // Stand-in for DevExpress XtraPivotGrid and XtraVerticalGrid (not served by any registry): a pivot table over a data
-// source (row, column and data fields, sums with grand totals) with fields by name and layout save/restore, and a
+// source (row, column and data fields, sums or counts with grand totals) with fields by name and layout save/restore, and a
 // vertical grid that shows one record's fields as rows.
 using System;
 using System.Collections;
@@ -10,9 +10,15 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using DevExpress.Data.PivotGrid;
 using DevExpress.Utils;
 using DevExpress.XtraGrid;
 using DevExpress.XtraVerticalGrid.Rows;
+
+namespace DevExpress.Data.PivotGrid
+{
+    public enum PivotSummaryType { Count, Sum }
+}
 
 namespace DevExpress.XtraPivotGrid
 {
@@ -27,6 +33,7 @@ namespace DevExpress.XtraPivotGrid
         public int AreaIndex { get; set; }
         public bool Visible { get; set; } = true;
         public int Width { get; set; } = 100;
+        public PivotSummaryType SummaryType { get; set; } = PivotSummaryType.Sum;
         internal string DisplayCaption => string.IsNullOrEmpty(Caption) ? FieldName : Caption;
     }
 
@@ -140,7 +147,7 @@ namespace DevExpress.XtraPivotGrid
             Func<IEnumerable<object>, PivotGridField, object> total = (items, field) =>
             {
                 var values = items.Select(r => value(r, field)).ToList();
-                return values.Any(v => v != null && DataHelper.IsNumeric(v.GetType())) ? DataHelper.Summary(0, values) : DataHelper.Summary(3, values);
+                return DataHelper.Summary(field.SummaryType == PivotSummaryType.Count ? 3 : 0, values);
             };
             void AddRow(object first, List<object> items)
             {

@@ -92,7 +92,7 @@ namespace DevExpress.XtraTreeList.Columns
         private int orderKey = -1;
         private int width = 75;
         private FixedStyle fixedStyle;
-        private SummaryItemType summaryFooter;
+        private SummaryItemType summaryFooter = SummaryItemType.None;
         private string summaryFooterStrFormat = "";
 
         internal TreeList TreeList { get; set; }
@@ -216,7 +216,7 @@ namespace DevExpress.XtraTreeList.Columns
 
 namespace DevExpress.XtraTreeList
 {
-    public enum SummaryItemType { None, Sum, Min, Max, Count, Average, Custom }
+    public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
 
     public enum FilterPopupMode { Default, List, CheckedList, Date, DateSmart, DateAlt }
 
@@ -641,8 +641,7 @@ namespace DevExpress.XtraTreeList
             var column = target.Tag as TreeListColumn;
             if (column == null || column.SummaryFooter == SummaryItemType.None) return null;
             if (column.SummaryFooter == SummaryItemType.Custom) return column.SummaryFooterStrFormat;
-            int[] kinds = { 0, 0, 1, 2, 3, 4 };
-            object value = DataHelper.Summary(kinds[(int)column.SummaryFooter], AllNodes().Select(n => n.GetValue(column)));
+            object value = DataHelper.Summary((int)column.SummaryFooter, AllNodes().Select(n => n.GetValue(column)));
             return DataHelper.FormatSummary(column.SummaryFooterStrFormat, value);
         }
 
