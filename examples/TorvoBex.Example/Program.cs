@@ -188,7 +188,7 @@ namespace TorvoBex.Example
             tree.DataSource = nodes;
             ui.Controls.Add(tree);
             tree.EndInit();
-            foreach (var node in tree.Nodes.Concat(tree.GetAllNodes(true)))
+            foreach (var node in tree.GetAllNodes(true))
             {
                 node.Expanded = true;
             }
