@@ -88,9 +88,10 @@ namespace TorvoBex.Framework
                 Image image = PrevImage();
                 if (image != null)
                 {
+                    bool isModified = pictureEdit1.IsModified && image == pictureEdit1.Image;
                     pictureEdit1.Image = (Image)image;
                     zoomTrackBarControl1.EditValue = Convert.ToInt32(CalcZoomPercent(image) * 100);
-                    pictureEdit1.IsModified = false;
+                    pictureEdit1.IsModified = isModified;
                 }
             }
         }
@@ -102,9 +103,10 @@ namespace TorvoBex.Framework
                 Image image = NextImage();
                 if (image != null)
                 {
+                    bool isModified = pictureEdit1.IsModified && image == pictureEdit1.Image;
                     pictureEdit1.Image = (Image)image;
                     zoomTrackBarControl1.EditValue = Convert.ToInt32(CalcZoomPercent(image) * 100);
-                    pictureEdit1.IsModified = false;
+                    pictureEdit1.IsModified = isModified;
                 }
             }
         }
@@ -150,8 +152,9 @@ namespace TorvoBex.Framework
                 return;
             maxWidth = pictureEdit1.Width;
             maxHeight = pictureEdit1.Height;
+            bool isModified = pictureEdit1.IsModified;
             zoomTrackBarControl1.EditValue = Convert.ToInt32(CalcZoomPercent(pictureEdit1.Image) * 100);
-            pictureEdit1.IsModified = false;
+            pictureEdit1.IsModified = isModified;
         }
 
         private void ImageView_Load(object sender, EventArgs e)

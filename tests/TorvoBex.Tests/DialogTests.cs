@@ -114,7 +114,7 @@ namespace TorvoBex.Tests
         }
 
         [Fact]
-        public void ImageView_PrevNextShowTheCallersImages_RotatedImageReportedWhenReplacedOrClosed()
+        public void ImageView_PrevNextShowTheCallersImages_RotatedImageReportedWhenReplacedOrClosed_EvenIfShownAgainOrResized()
         {
             Ui.Run(() =>
             {
@@ -137,15 +137,18 @@ namespace TorvoBex.Tests
 
                 Click(view, "btnPrev");
                 Assert.Same(second, picture.Image);
+                Click(view, "btnLeft");
+                Click(view, "btnNext"); // the same image comes back: its rotation is still to be reported
                 third = Marked(3000, 200);
                 Click(view, "btnPrev");
                 Assert.Same(third, picture.Image);
-                Assert.Single(modified);
+                Assert.Equal(new[] { first, second }, modified);
                 Assert.True(picture.Properties.ZoomPercent < 100);
 
                 Click(view, "btnLeft");
+                view.Width += 40; // resizing the window keeps the rotation to report
                 view.Close();
-                Assert.Equal(new[] { first, third }, modified);
+                Assert.Equal(new[] { first, second, third }, modified);
             });
         }
 
