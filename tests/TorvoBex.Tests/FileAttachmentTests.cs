@@ -100,11 +100,17 @@ namespace TorvoBex.Tests
         }
 
         [Fact]
-        public void CopyToNewRefererId_ThenDeleteInTheCopy_LeavesTheOriginal()
+        public void CopyToNewRefererId_LeavingOneOutOrDeletingInTheCopy_LeavesTheOriginal()
         {
             Ui.Run(() =>
             {
                 string copyId;
+                using (var form = Open("DEMO-REF-002", HandleMode.Modify, true))
+                {
+                    Ui.Get<ToolStripMenuItem>(form, "ItemDelete").PerformClick();
+                    Click(form, "btnSave");
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                }
                 using (var form = Open("DEMO-REF-002", HandleMode.Modify, true))
                 {
                     Click(form, "btnSave");
@@ -193,6 +199,31 @@ namespace TorvoBex.Tests
                 using (var form = Open(refId, HandleMode.View))
                 {
                     Assert.Empty(form._fileAttachmentList);
+                }
+            });
+        }
+
+        [Fact]
+        public void BatchDownloadOfAnUnsavedFileWithoutExtension_EndsWithAMessage()
+        {
+            string refId = "T8-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string readme = Path.Combine(dir, "readme"), folder = Path.Combine(dir, "dl");
+            File.WriteAllText(readme, "说明");
+            Directory.CreateDirectory(folder);
+            Ui.Run(() =>
+            {
+                using (var form = Open(refId, HandleMode.Add))
+                {
+                    using (OnDialog(d => Choose(d, readme)))
+                    {
+                        Ui.Get<ToolStripMenuItem>(form, "ItemAdd").PerformClick();
+                    }
+                    Ui.Get<LayoutView>(form, "lavConstructionPlanPic").SelectRow(0);
+                    using (OnDialog(d => { ((FolderBrowserDialog)d).SelectedPath = folder; Press(d, typeof(FolderBrowserDialog), "okButton"); }))
+                    {
+                        Ui.Get<ToolStripMenuItem>(form, "ItemMultipleDownload").PerformClick();
+                    }
+                    Assert.Single(Ui.Messages);
                 }
             });
         }

@@ -15,8 +15,9 @@ namespace TorvoBex.Selector
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.gridConstructionPlanPic = new TorvoBex.Framework.Controls.GridControlExt();
-            this.contextMenuStrip = new System.Windows.Forms.ContextMenuStrip();
+            this.contextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.ItemAdd = new System.Windows.Forms.ToolStripMenuItem();
             this.ItemDelete = new System.Windows.Forms.ToolStripMenuItem();
             this.ItemDownload = new System.Windows.Forms.ToolStripMenuItem();

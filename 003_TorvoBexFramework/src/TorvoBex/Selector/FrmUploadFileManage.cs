@@ -287,7 +287,7 @@ namespace TorvoBex.Selector
         {
             if (fileAttachment != null)
             {
-                if (fileAttachment.Path == null) return;
+                if (string.IsNullOrEmpty(fileAttachment.Path)) return;
                 if (fileAttachment.Path.Substring(0, 1) != "0")
                 {
                     String path = fileAttachment.Path ?? "";
@@ -369,7 +369,7 @@ namespace TorvoBex.Selector
             if (this._isCopyToNewRefId)
             {
                 string newCode = Guid.NewGuid().ToString();
-                foreach (FileAttachment obj in _fileAttachmentList)
+                foreach (FileAttachment obj in _fileAttachmentList.GetAllList())
                 {
                     obj.FileRefererId = newCode;
                     obj.FileAttachmentId = 0;
@@ -400,6 +400,7 @@ namespace TorvoBex.Selector
                              
                             }
                             //上传文件后无论成功与否均释放Image
+                            if (obj.Image != null) obj.Image.Dispose();
                             obj.Image = null;
                         }
                     }
@@ -430,8 +431,10 @@ namespace TorvoBex.Selector
                 bool exists = File.Exists(FileAttachment.Path);
                 if (exists)
                 {
-                    Image img = Image.FromFile(FileAttachment.Path);
-                    FileAttachment.Image = new Bitmap(img);
+                    using (Image img = Image.FromFile(FileAttachment.Path))
+                    {
+                        FileAttachment.Image = new Bitmap(img);
+                    }
                 }
                 else
                 {
@@ -445,8 +448,8 @@ namespace TorvoBex.Selector
                 {
                     fileAttachmentBindingSource.MovePrevious();
                     FileAttachment = fileAttachmentBindingSource.Current as FileAttachment;
-                    string ex = Path.GetExtension(FileAttachment.Path).ToLower();
-                    if (FileAttachment.Path != null && FileAttachment.Path != "" && FileAttachment.__State != DataRowState.Added && ex == ".jpg" || (ex == ".png" || ex == ".jpeg" || ex == ".bmp" || ex == ".gif" || ex == ".tif" || ex == ".tiff"))
+                    string ex = Path.GetExtension(FileAttachment.Path ?? "").ToLower();
+                    if (FileAttachment.Path != null && FileAttachment.Path != "" && FileAttachment.__State != DataRowState.Added && (ex == ".jpg" || ex == ".png" || ex == ".jpeg" || ex == ".bmp" || ex == ".gif" || ex == ".tif" || ex == ".tiff"))
                     {
                         if (FileAttachment.Path.Substring(0, 1) == "0")
                         {
@@ -460,8 +463,8 @@ namespace TorvoBex.Selector
                 {
                     fileAttachmentBindingSource.MoveNext();
                     FileAttachment = fileAttachmentBindingSource.Current as FileAttachment;
-                    string ex = Path.GetExtension(FileAttachment.Path).ToLower();
-                    if (FileAttachment.Path != null && FileAttachment.Path != "" && FileAttachment.__State != DataRowState.Added && ex == ".jpg" || (ex == ".png" || ex == ".jpeg" || ex == ".bmp" || ex == ".gif" || ex == ".tif" || ex == ".tiff"))
+                    string ex = Path.GetExtension(FileAttachment.Path ?? "").ToLower();
+                    if (FileAttachment.Path != null && FileAttachment.Path != "" && FileAttachment.__State != DataRowState.Added && (ex == ".jpg" || ex == ".png" || ex == ".jpeg" || ex == ".bmp" || ex == ".gif" || ex == ".tif" || ex == ".tiff"))
                     {
                         if (FileAttachment.Path.Substring(0, 1) == "0")
                         {
@@ -506,6 +509,7 @@ namespace TorvoBex.Selector
             {
                 
                 string path = folderBrowserDialog1.SelectedPath;
+                int failCount = 0;
                 UIBase.LoadingMethod(() =>
                 {
                     int allCount = fileAttachmentList.Count;
@@ -523,7 +527,7 @@ namespace TorvoBex.Selector
                         }
                         else
                         {
-                            filePath = path + "\\" + fileAttachment.Path.Split('.')[0] + fileAttachment.Path.Split('.')[1];
+                            filePath = path + "\\" + Path.GetFileName(fileAttachment.Path);
                         }
                         if (!File.Exists(filePath))
                         {
@@ -536,11 +540,15 @@ namespace TorvoBex.Selector
                                 fstream.Write(data, 0, data.Length);
                                 fstream.Close();
                             }
+                            else
+                            {
+                                failCount++;
+                            }
                         }
                     }
                 }, true);
 
-                MessageHelper.ShowHit("下载成功！");
+                MessageHelper.ShowHit(failCount == 0 ? "下载成功！" : "下载完成，其中" + failCount + "个文件未能下载！");
             }
  
         }
