@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Concurrent;
+using System.IO;
 using System.Linq;
+using System.Threading;
 using TorvoBex.Framework.Utility;
 using TorvoBex.Model;
 using TorvoBex.Service.Sys;
@@ -61,5 +64,51 @@ namespace TorvoBex.Tests
             var error = Assert.Throws<ApplicationException>(() => ServiceFactory.Invoke<IUserService, User>(f => f.GetCurrUser()));
             Assert.Equal("未登录或登录已过期，请重新登录！", error.Message);
         }
+
+        [Fact]
+        public void StreamReply_IsStillReadableByTheCaller()
+        {
+            using (var reply = ServiceFactory.Invoke<StreamContract.IUserGridLayoutService, Stream>(f => f.GetVersionNo("RemoteCallTests_stream")))
+            {
+                Assert.Equal("-1", new StreamReader(reply).ReadToEnd());
+            }
+        }
+
+        [Fact]
+        public void FirstCallsOfOneServiceFromManyThreads_AllAnswer()
+        {
+            var errors = new ConcurrentQueue<Exception>();
+            for (int round = 0; round < 20; round++)
+            {
+                ServiceFactory.Init();
+                var start = new Barrier(8);
+                var threads = Enumerable.Range(0, 8).Select(i => new Thread(() =>
+                {
+                    start.SignalAndWait();
+                    try
+                    {
+                        Assert.Equal(-1, ServiceFactory.Invoke<IUserGridLayoutService, int>(f => f.GetVersionNo("RemoteCallTests_threads")));
+                    }
+                    catch (Exception ex)
+                    {
+                        errors.Enqueue(ex);
+                    }
+                })).ToList();
+                threads.ForEach(t => t.Start());
+                threads.ForEach(t => t.Join());
+            }
+            Assert.Empty(errors);
+        }
+    }
+}
+
+namespace TorvoBex.Tests.StreamContract
+{
+    /// <summary>
+    /// The stand-in's UserGridLayoutService, read as a stream: its Json reply comes back unread.
+    /// </summary>
+    public interface IUserGridLayoutService
+    {
+        Stream GetVersionNo(string elementName);
     }
 }

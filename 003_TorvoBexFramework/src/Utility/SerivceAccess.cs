@@ -70,7 +70,13 @@ namespace TorvoBex.Framework.Utility
 
         }
 
-        public int TimeOut { get; set; }
+        /// <summary>
+        /// 超时(秒)，每个线程各自一份：同一通道被多个线程同时调用时互不覆盖
+        /// </summary>
+        [ThreadStatic]
+        static int timeOut;
+
+        public int TimeOut { get { return timeOut; } set { timeOut = value; } }
 
         /// <summary>
         /// 指定要访问的服务地址
@@ -119,7 +125,7 @@ namespace TorvoBex.Framework.Utility
             try
             {
                 var str = GetRandomString(8, true, true, true, true, "");
-                des.EncryptKey = str;
+                var des = new DESEncrypt() { EncryptKey = str };
                 var svrAddress = EndpointAddress.Uri.ToString();
                 var isShowMessageBox = true;
                 var httpWeb = (HttpWebRequest)WebRequest.Create(svrAddress + typeof(TChannel).Name.Remove(0, 1) + "/REST/" + methodMsg.MethodName);
@@ -195,7 +201,10 @@ namespace TorvoBex.Framework.Utility
                         if (mi.ReturnType == typeof(void)) return null;
                         if (mi.ReturnType == typeof(Stream))
                         {
-                            return stream;
+                            var ms = new MemoryStream();
+                            stream.CopyTo(ms);
+                            ms.Position = 0;
+                            return ms;
                         }
 
                         if (mi.ReturnType == typeof(byte[]))
@@ -217,7 +226,9 @@ namespace TorvoBex.Framework.Utility
 
                         if (mi.ReturnType == typeof(Image) || (mi.ReturnType == typeof(Bitmap)))
                         {
-                            return Image.FromStream(stream);
+                            var ms = new MemoryStream();
+                            stream.CopyTo(ms);
+                            return Image.FromStream(ms);
                         }
                         JsonSerializer serializer = new JsonSerializer();
                         serializer.Converters.Add(new DataTableConverter());
@@ -226,7 +237,7 @@ namespace TorvoBex.Framework.Utility
                         Stream de = null;
                         if (webRes.Headers["Content-Crypt"] == "1")
                         {
-                            se = this.des.Decrypt(stream);
+                            se = des.Decrypt(stream);
                         }
                         if (webRes.Headers["Content-Compress"] == "gzip")
                         {
@@ -264,11 +275,13 @@ namespace TorvoBex.Framework.Utility
                     }
                     catch
                     {
+                        errorReader.Close();
                         throw new WebException("服务器错误，请稍候再试！");
                     }
                     errorReader.Close();
                     throw communicationException;
                 }
+                ex.Response.Close();
                 throw ex;
             }
             finally

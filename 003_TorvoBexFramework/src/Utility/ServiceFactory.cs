@@ -85,16 +85,19 @@ namespace TorvoBex.Framework.Utility
             string factoryKey = typeof(TChannel).FullName;
 
             JsonChannelFactory<TChannel> factory = null;
-            if (factoryDic.ContainsKey(factoryKey))
+            lock (_lockobj)
             {
-                factory = (JsonChannelFactory<TChannel>)factoryDic[factoryKey];
-            }
-            else
-            {
-                string uri = GetUri(typeof(TChannel));
-                EndpointAddress endpoint = new EndpointAddress(uri);
-                factory = new JsonChannelFactory<TChannel>(endpoint);
-                factoryDic.Add(factoryKey, factory);
+                if (factoryDic.ContainsKey(factoryKey))
+                {
+                    factory = (JsonChannelFactory<TChannel>)factoryDic[factoryKey];
+                }
+                else
+                {
+                    string uri = GetUri(typeof(TChannel));
+                    EndpointAddress endpoint = new EndpointAddress(uri);
+                    factory = new JsonChannelFactory<TChannel>(endpoint);
+                    factoryDic.Add(factoryKey, factory);
+                }
             }
             TChannel channel = factory.CreateChannel(timeout);
 

@@ -32,6 +32,7 @@ namespace TorvoBex.Framework.Utility
                 ServiceFactory.Invoke<ITransactionService>(f => f.Rollback(ScopeID));
                 ScopeID = "";
             }
+            isDisposed = true;
         }
     }
 }
