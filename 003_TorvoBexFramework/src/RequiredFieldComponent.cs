@@ -72,15 +72,22 @@ namespace TorvoBex.Framework
         [Category("验证")]
         public string GetStValidateRule(DevExpress.XtraEditors.BaseEdit edit)
         {
+            if (edit.DataBindings["EditValue"] == null)
+                return string.Empty;
+
             string BindingField = edit.DataBindings["EditValue"].BindingMemberInfo.BindingField;//同属性名称
 
             //控件的数据绑定对象
-            BindingSource bindSource = (BindingSource)edit.DataBindings["EditValue"].DataSource;
+            object dataSource = edit.DataBindings["EditValue"].DataSource;
+            if (dataSource is BindingSource)
+                dataSource = ((BindingSource)dataSource).DataSource;
 
             //获取数据对象的类型
-            Type objectType = ((dynamic)bindSource.DataSource).UnderlyingSystemType;
+            Type objectType = dataSource is Type ? ((dynamic)dataSource).UnderlyingSystemType : ListBindingHelper.GetListItemType(dataSource);
 
             PropertyInfo objectPro = objectType.GetProperty(BindingField);
+            if (objectPro == null)
+                return string.Empty;
 
             DisplayAttribute[] da = (DisplayAttribute[])objectPro.GetCustomAttributes(typeof(DisplayAttribute), false);
 

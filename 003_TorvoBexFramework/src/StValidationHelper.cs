@@ -95,11 +95,10 @@ namespace TorvoBex.Framework
                     break;
                 case StValidationType.IsRequired:
                     StIsRequiredValidationRule required = stRule as StIsRequiredValidationRule;
-                    if (required != null)
+                    if (required != null && required.是否必填.ToBool())
                     {
                         cRule = new DevExpress.XtraEditors.DXErrorProvider.ConditionValidationRule(required.字段名称)
                         {
-                            CaseSensitive = required.是否必填.ToBool(),
                             ConditionOperator = DevExpress.XtraEditors.DXErrorProvider.ConditionOperator.IsNotBlank
                         };
 
@@ -138,7 +137,7 @@ namespace TorvoBex.Framework
             var dic = new List<RequiredCategoryViewDto>();
             foreach (var dlll in dlls)
             {
-                var ass = Assembly.LoadFrom(dlll);
+                var ass = Assembly.LoadFrom(System.IO.Path.Combine(_appPath, dlll));
                 var types = ass.GetTypes().Where(t => t.IsClass && !t.IsGenericType &&
                     !string.IsNullOrEmpty(CustomAttributeHelper.GetCustomAttributeValue<RequiredCategoryAttribute>(t, f => f.CategoryKey))).ToArray();
                 var tmpNames = new List<string>();
@@ -147,35 +146,36 @@ namespace TorvoBex.Framework
                     var att = type.GetCustomAttributes(typeof(RequiredCategoryAttribute), true).FirstOrDefault() as RequiredCategoryAttribute;
                     var categoryKey = att.CategoryKey;
                     var categoryName = att.CategoryName;
-                    var ctrl = type.Assembly.CreateInstance(type.FullName) as Control;
-                    if (ctrl != null)
+                    using (var ctrl = type.Assembly.CreateInstance(type.FullName) as Control)
                     {
-                        var ctrls = FindAllControl(ctrl);
-                        var fields = ctrls.OfType<DevExpress.XtraEditors.BaseEdit>()
-                            .Where(a => !a.Properties.ReadOnly && a.Properties.Editable && a.Enabled).ToList()
-                            .Select(edit => new
-                            {
-                                ctrl = edit,
-                                field = GetFieldInfo(edit)
-                            }).Where(a =>
-                            {
-                                var gv = a.field;
-                                return !string.IsNullOrEmpty(gv.Key) && !string.IsNullOrEmpty(a.field.Value);
-                            }).Select(a => new RequiredFieldViewDto
-                            {
-                                FieldName = a.field.Key,
-                                DisplayName = a.field.Value,
-                                ValidateRuleJson = string.Empty,
-
-                            }).ToList();
-                        var f = new RequiredCategoryViewDto
+                        if (ctrl != null)
                         {
-                            CategoryKey = categoryKey,
-                            CategoryName = categoryName,
-                            Fields = fields
-                        };
-                        dic.Add(f);
-                        ctrl.Dispose();
+                            var ctrls = FindAllControl(ctrl);
+                            var fields = ctrls.OfType<DevExpress.XtraEditors.BaseEdit>()
+                                .Where(a => !a.Properties.ReadOnly && a.Properties.Editable && a.Enabled).ToList()
+                                .Select(edit => new
+                                {
+                                    ctrl = edit,
+                                    field = GetFieldInfo(edit)
+                                }).Where(a =>
+                                {
+                                    var gv = a.field;
+                                    return !string.IsNullOrEmpty(gv.Key) && !string.IsNullOrEmpty(a.field.Value);
+                                }).Select(a => new RequiredFieldViewDto
+                                {
+                                    FieldName = a.field.Key,
+                                    DisplayName = a.field.Value,
+                                    ValidateRuleJson = string.Empty,
+
+                                }).ToList();
+                            var f = new RequiredCategoryViewDto
+                            {
+                                CategoryKey = categoryKey,
+                                CategoryName = categoryName,
+                                Fields = fields
+                            };
+                            dic.Add(f);
+                        }
                     }
                 }
             }
@@ -188,16 +188,20 @@ namespace TorvoBex.Framework
             {
                 var name = edit.DataBindings["EditValue"].BindingMemberInfo.BindingField;
                 Type type = null;
-                var dataSource = ((BindingSource)edit.DataBindings["EditValue"].DataSource).DataSource;
-                if (!(dataSource is EntityBase))
+                var dataSource = edit.DataBindings["EditValue"].DataSource;
+                if (dataSource is BindingSource)
+                    dataSource = ((BindingSource)dataSource).DataSource;
+                if (dataSource is Type)
                 {
                     type = ((dynamic)dataSource).UnderlyingSystemType;
                 }
                 else
                 {
-                    type = dataSource.GetType();
+                    type = ListBindingHelper.GetListItemType(dataSource);
                 }
                 var obj = type.GetProperty(name);
+                if (obj == null)
+                    return new KeyValuePair<string, string>();
                 var attrs = (DisplayAttribute[])obj.GetCustomAttributes(typeof(DisplayAttribute), false);
                 string description = string.Empty;
                 if (attrs.Length > 0)
@@ -239,7 +243,7 @@ namespace TorvoBex.Framework
                 //查一下父类
                 field = GetBasePrivateField(type, fieldname, flag);
             }
-            return (T)field.GetValue(instance);
+            return field == null ? default(T) : (T)field.GetValue(instance);
         }
 
         private static FieldInfo GetBasePrivateField(Type type, string fieldname, BindingFlags flag)
@@ -356,6 +360,12 @@ namespace TorvoBex.Framework
         {
             Type t = typeof(BrowsableAttribute);
             PropertyDescriptorCollection pc = TypeDescriptor.GetProperties(obj);
+            if (pc[propertyName].Attributes[t] == BrowsableAttribute.Yes || pc[propertyName].Attributes[t] == BrowsableAttribute.No)
+            {
+                //属性没有自己的特性时给它一个, 不改所有属性共用的Yes/No
+                PropertyInfo array = typeof(MemberDescriptor).GetProperty("AttributeArray", BindingFlags.Instance | BindingFlags.NonPublic);
+                array.SetValue(pc[propertyName], ((Attribute[])array.GetValue(pc[propertyName])).Where(a => !(a is BrowsableAttribute)).Concat(new Attribute[] { new BrowsableAttribute(visible) }).ToArray());
+            }
             AttributeCollection atts = pc[propertyName].Attributes;
             FieldInfo field = t.GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic) ?? t.GetField("<Browsable>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic);
             field.SetValue(atts[t], visible);
@@ -365,6 +375,12 @@ namespace TorvoBex.Framework
         {
             Type t = typeof(ReadOnlyAttribute);
             PropertyDescriptorCollection pc = TypeDescriptor.GetProperties(obj);
+            if (pc[propertyName].Attributes[t] == ReadOnlyAttribute.Yes || pc[propertyName].Attributes[t] == ReadOnlyAttribute.No)
+            {
+                //属性没有自己的特性时给它一个, 不改所有属性共用的Yes/No
+                PropertyInfo array = typeof(MemberDescriptor).GetProperty("AttributeArray", BindingFlags.Instance | BindingFlags.NonPublic);
+                array.SetValue(pc[propertyName], ((Attribute[])array.GetValue(pc[propertyName])).Where(a => !(a is ReadOnlyAttribute)).Concat(new Attribute[] { new ReadOnlyAttribute(readOnly) }).ToArray());
+            }
             AttributeCollection atts = pc[propertyName].Attributes;
             FieldInfo field = t.GetField("isReadOnly", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.CreateInstance) ?? t.GetField("<IsReadOnly>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic);
             field.SetValue(atts[t], readOnly);

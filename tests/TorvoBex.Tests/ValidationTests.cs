@@ -1,6 +1,10 @@
+using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
+using System.Data;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -25,16 +29,29 @@ namespace TorvoBex.Tests
         }
 
         /// <summary>
-        /// A module form as the designer writes it: a requiredFieldComponent1 and editors bound to the entity.
+        /// A module form as the designer writes it: a requiredFieldComponent1 and editors bound to the entity
+        /// (through a BindingSource or directly), and a memo editor bound to a table column.
         /// </summary>
         [RequiredCategory("IntentCustomerEdit", "意向客户登记")]
         public class CustomerForm : XtraForm
         {
             private RequiredFieldComponent requiredFieldComponent1 = new RequiredFieldComponent();
 
-            public CustomerForm(Customer customer)
+            public CustomerForm()
+                : this(new BindingSource { DataSource = typeof(Customer) })
             {
-                var source = new BindingSource { DataSource = customer };
+            }
+
+            public CustomerForm(Customer customer)
+                : this(new BindingSource { DataSource = customer })
+            {
+            }
+
+            public CustomerForm(object source)
+            {
+                var memo = new TextEdit { Name = "Memo" };
+                memo.DataBindings.Add("EditValue", new BindingSource { DataSource = MemoTable() }, "Memo");
+                this.Controls.Add(memo);
                 foreach (var property in typeof(Customer).GetProperties().Where(p => p.DeclaringType == typeof(Customer)))
                 {
                     var edit = new TextEdit { Name = property.Name };
@@ -42,6 +59,14 @@ namespace TorvoBex.Tests
                     this.Controls.Add(edit);
                 }
                 this.requiredFieldComponent1.ContainerControl = this;
+            }
+
+            public static DataTable MemoTable()
+            {
+                var table = new DataTable();
+                table.Columns.Add("Memo");
+                table.Rows.Add("");
+                return table;
             }
 
             public bool Validate(out string[] errors)
@@ -58,18 +83,39 @@ namespace TorvoBex.Tests
             Server.LoginAs();
         }
 
+        /// <summary>
+        /// A form that carries the category but keeps its rules component under another name.
+        /// </summary>
+        [RequiredCategory("IntentCustomerQuick", "意向客户快速登记")]
+        public class OtherNamedForm : XtraForm
+        {
+            public RequiredFieldComponent rules = new RequiredFieldComponent();
+
+            public OtherNamedForm()
+            {
+                var edit = new TextEdit();
+                edit.DataBindings.Add("EditValue", new BindingSource { DataSource = new Customer() }, "CustomerName");
+                this.Controls.Add(edit);
+                this.rules.ContainerControl = this;
+            }
+        }
+
         [Fact]
         public void ServerRules_RejectAndAcceptEditorValues()
         {
             Ui.Run(() =>
             {
                 var bad = new Customer { CustomerName = "", CustomerNo = "kh001", Phone = "12345", Area = "600", Source = "shop", Remark = "" };
-                using (var form = new CustomerForm(bad))
+                // the entity through a BindingSource, bound directly, and as the current item of a list
+                foreach (var source in new object[] { new BindingSource { DataSource = bad }, bad, new BindingSource { DataSource = new List<Customer> { bad } } })
                 {
-                    form.Show();
-                    string[] errors;
-                    Assert.False(form.Validate(out errors));
-                    Assert.Equal(new[] { "客户姓名不能为空", "客户编号必须以KH开头", "请输入11位手机号码", "面积须在10到500之间", "来源只能是web" }, errors);
+                    using (var form = new CustomerForm(source))
+                    {
+                        form.Show();
+                        string[] errors;
+                        Assert.False(form.Validate(out errors));
+                        Assert.Equal(new[] { "客户姓名不能为空", "客户编号必须以KH开头", "请输入11位手机号码", "面积须在10到500之间", "来源只能是web" }, errors);
+                    }
                 }
 
                 var good = new Customer { CustomerName = "王建国", CustomerNo = "KH001", Phone = "13812345678", Area = "120", Source = "WEB", Remark = "" };
@@ -81,6 +127,62 @@ namespace TorvoBex.Tests
                     Assert.Empty(errors);
                 }
             });
+        }
+
+        [Fact]
+        public void EditorsAndFormsWithoutWhatTheRulesNeed_AreLeftUnchecked()
+        {
+            Ui.Run(() =>
+            {
+                var component = new RequiredFieldComponent();
+                var customer = new Customer();
+                var throughSource = new TextEdit();
+                throughSource.DataBindings.Add("EditValue", new BindingSource { DataSource = customer }, "CustomerNo");
+                Assert.Equal("客户编号", component.GetStValidateRule(throughSource));
+                var direct = new TextEdit();
+                direct.DataBindings.Add("EditValue", customer, "CustomerName");
+                Assert.Equal("客户姓名", component.GetStValidateRule(direct));
+                var column = new TextEdit();
+                column.DataBindings.Add("EditValue", new BindingSource { DataSource = CustomerForm.MemoTable() }, "Memo");
+                Assert.Equal("", component.GetStValidateRule(column));
+                Assert.Equal("", component.GetStValidateRule(new TextEdit()));
+
+                using (var form = new OtherNamedForm())
+                {
+                    Assert.True(form.rules.Validate());
+                }
+            });
+        }
+
+        [Fact]
+        public void RequiredFields_AreReadFromTheModulesBesideTheProgram()
+        {
+            // the module assemblies (here copies of this one) lie beside the program, which was started from another folder
+            string[] modules = { "TorvoBex.Crm.dll", "TorvoBex.BasicSetting.dll", "TorvoBex.Bud.dll", "TorvoBex.CM.dll", "TorvoBex.FI.dll", "TorvoBex.Forms.dll", "TorvoBex.Mm.dll" };
+            string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            string currentDirectory = Environment.CurrentDirectory;
+            try
+            {
+                foreach (var module in modules)
+                {
+                    File.Copy(typeof(CustomerForm).Assembly.Location, Path.Combine(baseDirectory, module), true);
+                }
+                Environment.CurrentDirectory = Path.GetTempPath();
+                Ui.Run(() =>
+                {
+                    var category = StValidationHelper.GetRequiredFields().First(c => c.CategoryKey == "IntentCustomerEdit");
+                    Assert.Equal("意向客户登记", category.CategoryName);
+                    Assert.Equal(new[] { "客户姓名", "客户编号", "联系电话", "面积", "来源", "备注" }, category.Fields.Select(f => f.DisplayName));
+                });
+            }
+            finally
+            {
+                Environment.CurrentDirectory = currentDirectory;
+                foreach (var module in modules)
+                {
+                    File.Delete(Path.Combine(baseDirectory, module));
+                }
+            }
         }
 
         [Fact]
@@ -109,6 +211,7 @@ namespace TorvoBex.Tests
 
             var required = new StIsRequiredValidationRule { ValidationType = StValidationType.IsRequired, 是否必填 = BoolEnum.是 }.ParseToRule();
             Assert.False(required.Validate(null, ""));
+            Assert.Null(new StIsRequiredValidationRule { ValidationType = StValidationType.IsRequired, 是否必填 = BoolEnum.否 }.ParseToRule());
             Assert.Null(new StRegexValidationRule { ValidationType = StValidationType.None }.ParseToRule());
         }
 
@@ -125,6 +228,25 @@ namespace TorvoBex.Tests
             Assert.True(TypeDescriptor.GetProperties(rule)["ValidationType"].IsBrowsable);
             StValidationHelper.SetPropertyVisibility(rule, "ValidationType", false);
             Assert.False(TypeDescriptor.GetProperties(rule)["ValidationType"].IsBrowsable);
+
+            // properties without an attribute of their own: only the one named changes
+            var regex = new StRegexValidationRule();
+            try
+            {
+                StValidationHelper.SetPropertyVisibility(regex, "正则表达式", false);
+                StValidationHelper.SetPropertyReadOnly(regex, "正则表达式", true);
+                Assert.False(TypeDescriptor.GetProperties(regex)["正则表达式"].IsBrowsable);
+                Assert.True(TypeDescriptor.GetProperties(regex)["正则表达式"].IsReadOnly);
+                Assert.True(TypeDescriptor.GetProperties(regex)["错误提示信息"].IsBrowsable);
+                Assert.False(TypeDescriptor.GetProperties(regex)["错误提示信息"].IsReadOnly);
+            }
+            finally
+            {
+                StValidationHelper.SetPropertyVisibility(regex, "正则表达式", true);
+                StValidationHelper.SetPropertyReadOnly(regex, "正则表达式", false);
+            }
+            Assert.True(TypeDescriptor.GetProperties(regex)["正则表达式"].IsBrowsable);
+            Assert.False(TypeDescriptor.GetProperties(regex)["正则表达式"].IsReadOnly);
         }
 
         [Fact]
