@@ -99,6 +99,7 @@ namespace TorvoBex.Framework
                     {
                         cRule = new DevExpress.XtraEditors.DXErrorProvider.ConditionValidationRule(required.字段名称)
                         {
+                            CaseSensitive = required.是否必填.ToBool(),
                             ConditionOperator = DevExpress.XtraEditors.DXErrorProvider.ConditionOperator.IsNotBlank
                         };
 
@@ -146,36 +147,35 @@ namespace TorvoBex.Framework
                     var att = type.GetCustomAttributes(typeof(RequiredCategoryAttribute), true).FirstOrDefault() as RequiredCategoryAttribute;
                     var categoryKey = att.CategoryKey;
                     var categoryName = att.CategoryName;
-                    using (var ctrl = type.Assembly.CreateInstance(type.FullName) as Control)
+                    var ctrl = type.Assembly.CreateInstance(type.FullName) as Control;
+                    if (ctrl != null)
                     {
-                        if (ctrl != null)
-                        {
-                            var ctrls = FindAllControl(ctrl);
-                            var fields = ctrls.OfType<DevExpress.XtraEditors.BaseEdit>()
-                                .Where(a => !a.Properties.ReadOnly && a.Properties.Editable && a.Enabled).ToList()
-                                .Select(edit => new
-                                {
-                                    ctrl = edit,
-                                    field = GetFieldInfo(edit)
-                                }).Where(a =>
-                                {
-                                    var gv = a.field;
-                                    return !string.IsNullOrEmpty(gv.Key) && !string.IsNullOrEmpty(a.field.Value);
-                                }).Select(a => new RequiredFieldViewDto
-                                {
-                                    FieldName = a.field.Key,
-                                    DisplayName = a.field.Value,
-                                    ValidateRuleJson = string.Empty,
-
-                                }).ToList();
-                            var f = new RequiredCategoryViewDto
+                        var ctrls = FindAllControl(ctrl);
+                        var fields = ctrls.OfType<DevExpress.XtraEditors.BaseEdit>()
+                            .Where(a => !a.Properties.ReadOnly && a.Properties.Editable && a.Enabled).ToList()
+                            .Select(edit => new
                             {
-                                CategoryKey = categoryKey,
-                                CategoryName = categoryName,
-                                Fields = fields
-                            };
-                            dic.Add(f);
-                        }
+                                ctrl = edit,
+                                field = GetFieldInfo(edit)
+                            }).Where(a =>
+                            {
+                                var gv = a.field;
+                                return !string.IsNullOrEmpty(gv.Key) && !string.IsNullOrEmpty(a.field.Value);
+                            }).Select(a => new RequiredFieldViewDto
+                            {
+                                FieldName = a.field.Key,
+                                DisplayName = a.field.Value,
+                                ValidateRuleJson = string.Empty,
+
+                            }).ToList();
+                        var f = new RequiredCategoryViewDto
+                        {
+                            CategoryKey = categoryKey,
+                            CategoryName = categoryName,
+                            Fields = fields
+                        };
+                        dic.Add(f);
+                        ctrl.Dispose();
                     }
                 }
             }
