@@ -362,9 +362,7 @@ namespace TorvoBex.Framework
             PropertyDescriptorCollection pc = TypeDescriptor.GetProperties(obj);
             if (pc[propertyName].Attributes[t] == BrowsableAttribute.Yes || pc[propertyName].Attributes[t] == BrowsableAttribute.No)
             {
-                //属性没有自己的特性时给它一个, 不改所有属性共用的Yes/No
-                PropertyInfo array = typeof(MemberDescriptor).GetProperty("AttributeArray", BindingFlags.Instance | BindingFlags.NonPublic);
-                array.SetValue(pc[propertyName], ((Attribute[])array.GetValue(pc[propertyName])).Where(a => !(a is BrowsableAttribute)).Concat(new Attribute[] { new BrowsableAttribute(visible) }).ToArray());
+                SetOwnAttribute(pc[propertyName], new BrowsableAttribute(visible));
             }
             AttributeCollection atts = pc[propertyName].Attributes;
             FieldInfo field = t.GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic) ?? t.GetField("<Browsable>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -377,13 +375,20 @@ namespace TorvoBex.Framework
             PropertyDescriptorCollection pc = TypeDescriptor.GetProperties(obj);
             if (pc[propertyName].Attributes[t] == ReadOnlyAttribute.Yes || pc[propertyName].Attributes[t] == ReadOnlyAttribute.No)
             {
-                //属性没有自己的特性时给它一个, 不改所有属性共用的Yes/No
-                PropertyInfo array = typeof(MemberDescriptor).GetProperty("AttributeArray", BindingFlags.Instance | BindingFlags.NonPublic);
-                array.SetValue(pc[propertyName], ((Attribute[])array.GetValue(pc[propertyName])).Where(a => !(a is ReadOnlyAttribute)).Concat(new Attribute[] { new ReadOnlyAttribute(readOnly) }).ToArray());
+                SetOwnAttribute(pc[propertyName], new ReadOnlyAttribute(readOnly));
             }
             AttributeCollection atts = pc[propertyName].Attributes;
             FieldInfo field = t.GetField("isReadOnly", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.CreateInstance) ?? t.GetField("<IsReadOnly>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic);
             field.SetValue(atts[t], readOnly);
+        }
+
+        /// <summary>
+        /// 属性没有自己的特性时给它一个, 不改所有属性共用的Yes/No
+        /// </summary>
+        private static void SetOwnAttribute(PropertyDescriptor property, Attribute attribute)
+        {
+            PropertyInfo array = typeof(MemberDescriptor).GetProperty("AttributeArray", BindingFlags.Instance | BindingFlags.NonPublic);
+            array.SetValue(property, ((Attribute[])array.GetValue(property)).Where(a => a.GetType() != attribute.GetType()).Concat(new[] { attribute }).ToArray());
         }
     }
 }
