@@ -10,7 +10,6 @@ using System.Text;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Converters;
-using Keys = TorvoBex.Utility.Keys;
 using TorvoBex.Model;
 using TorvoBex.Model.DTO;
 using TorvoBex.Utility;
@@ -62,8 +61,6 @@ namespace TorvoBex.Framework.Utility
     {
         static readonly Type[] WriteTypes = new Type[] { 
             typeof(string), typeof(DateTime), typeof(Enum), typeof(decimal), typeof(Guid) };
-
-        DESEncrypt des = new DESEncrypt() { EncryptKey = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(Keys.StringConst.ContentCryptKey)) };
 
         public JsonChannelProxy() : base(typeof(TChannel))
         {
