@@ -57,7 +57,7 @@ namespace TorvoBex.DTO.BO
         public decimal ReceivedAmount { get { return ReceivedDesignCharge + ReceivedPGAmount; } }
 
         [Display(Name = "收款比例")]
-        public decimal CollectedPercentage { get { if (DueAmount == new decimal(0)) { return new decimal(0); } else { return ReceivedAmount / DueAmount; } } }
+        public decimal CollectedPercentage { get { if (DueAmount == 0) { return 0; } else { return ReceivedAmount / DueAmount; } } }
 
         [Display(Name = "已收设计费")]
         public decimal ReceivedDesignCharge { get; set; }

@@ -211,8 +211,7 @@ namespace TorvoBex.DTO.Bud
         {
             get
             {
-                decimal amt = this.StandardNum * this.UpgradePrice + (this.Num - this.StandardNum) * this.MaterialPrice;
-                return amt;
+                return this.StandardNum * this.UpgradePrice + (this.Num - this.StandardNum) * this.MaterialPrice;
             }
         }
 

@@ -42,8 +42,7 @@ namespace TorvoBex.DTO.Sys
         private static string UnicodeToChar(string hex)
         {
             var tmp = int.Parse(hex, NumberStyles.HexNumber);
-            var str = char.ConvertFromUtf32(tmp);
-            return str;
+            return char.ConvertFromUtf32(tmp);
         }
         public override bool Equals(object obj)
         {
