@@ -162,26 +162,26 @@ namespace TorvoBex.Client
                         {
                             if (this.lblSavePwd.Image != null)
                             {
-                                DESEncrypt des_1 = new DESEncrypt();
-                                Configuration config_1 = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-                                if (!config_1.AppSettings.Settings.AllKeys.Contains("UserCode"))
+                                DESEncrypt des = new DESEncrypt();
+                                Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+                                if (!config.AppSettings.Settings.AllKeys.Contains("UserCode"))
                                 {
-                                    config_1.AppSettings.Settings.Add("UserCode", this.txtUserCode.Text);
-                                    config_1.AppSettings.Settings.Add("Pwd", des_1.Encrypt(this.txtPwd.Text));
+                                    config.AppSettings.Settings.Add("UserCode", this.txtUserCode.Text);
+                                    config.AppSettings.Settings.Add("Pwd", des.Encrypt(this.txtPwd.Text));
                                 }
                                 else
                                 {
-                                    config_1.AppSettings.Settings["UserCode"].Value = this.txtUserCode.Text;
-                                    config_1.AppSettings.Settings["Pwd"].Value = des_1.Encrypt(this.txtPwd.Text);
+                                    config.AppSettings.Settings["UserCode"].Value = this.txtUserCode.Text;
+                                    config.AppSettings.Settings["Pwd"].Value = des.Encrypt(this.txtPwd.Text);
                                 }
-                                config_1.Save();
+                                config.Save();
                             }
                             else
                             {
-                                Configuration config_2 = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-                                config_2.AppSettings.Settings.Remove("UserCode");
-                                config_2.AppSettings.Settings.Remove("Pwd");
-                                config_2.Save(ConfigurationSaveMode.Full);
+                                Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+                                config.AppSettings.Settings.Remove("UserCode");
+                                config.AppSettings.Settings.Remove("Pwd");
+                                config.Save(ConfigurationSaveMode.Full);
                             }
                         }
                         catch
@@ -190,9 +190,9 @@ namespace TorvoBex.Client
 
                         try
                         {
-                            var yPath = ConfigurationManager.AppSettings["ServerAddress"];
+                            var serverAddress = ConfigurationManager.AppSettings["ServerAddress"];
 
-                            var fileInfo = System.Windows.Forms.Application.StartupPath + "\\LoginLogo.png";
+                            var localLogoPath = System.Windows.Forms.Application.StartupPath + "\\LoginLogo.png";
                             string loginLogoWebPath = string.Format("{0}_{1}", AppContext.OrgCode, "LoginLogo.png");
 
                             // client caching strategy, check specified uri
@@ -207,13 +207,13 @@ namespace TorvoBex.Client
                             }
 
                             // check if local hash has changed otherwise download file
-                            var localHash = Security.GetFileMD5(fileInfo);
+                            var localHash = Security.GetFileMD5(localLogoPath);
 
                             using (var wc = new WebClient())
                             {
                                 if (serverHash != localHash)
                                 {
-                                    wc.DownloadFile(yPath + loginLogoWebPath, System.Windows.Forms.Application.StartupPath + "\\LoginLogo.png");
+                                    wc.DownloadFile(serverAddress + loginLogoWebPath, System.Windows.Forms.Application.StartupPath + "\\LoginLogo.png");
                                 }
                             }
                         }
