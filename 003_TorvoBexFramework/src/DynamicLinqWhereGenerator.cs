@@ -27,7 +27,7 @@ namespace TorvoBex.Framework
             return operand.PropertyName;
         }
 
-        private string Sub(CriteriaOperator op)
+        private string FormatOperand(CriteriaOperator op)
         {
             return ReferenceEquals(op, null) ? "null" : Convert.ToString(op.Accept(this));
         }
@@ -60,8 +60,8 @@ namespace TorvoBex.Framework
 
         public object Visit(BinaryOperator theOperator)
         {
-            string left = Sub(theOperator.LeftOperand);
-            string right = Sub(theOperator.RightOperand);
+            string left = FormatOperand(theOperator.LeftOperand);
+            string right = FormatOperand(theOperator.RightOperand);
             switch (theOperator.OperatorType)
             {
                 case BinaryOperatorType.Equal: return string.Format("({0} == {1})", left, right);
@@ -81,7 +81,7 @@ namespace TorvoBex.Framework
             string text = pattern == null ? null : pattern.Value as string;
             if (text == null) return string.Format("({0} == {1})", left, right);
             bool start = text.StartsWith("%"), end = text.EndsWith("%") && text.Length > 1;
-            string value = Sub(new OperandValue(text.Trim('%')));
+            string value = FormatOperand(new OperandValue(text.Trim('%')));
             if (start && end) return string.Format("{0}.Contains({1})", left, value);
             if (end) return string.Format("{0}.StartsWith({1})", left, value);
             if (start) return string.Format("{0}.EndsWith({1})", left, value);
@@ -90,7 +90,7 @@ namespace TorvoBex.Framework
 
         public object Visit(UnaryOperator theOperator)
         {
-            string operand = Sub(theOperator.Operand);
+            string operand = FormatOperand(theOperator.Operand);
             if (theOperator.OperatorType == UnaryOperatorType.IsNull)
             {
                 return string.Format("({0} == null)", operand);
@@ -104,7 +104,7 @@ namespace TorvoBex.Framework
 
         public object Visit(GroupOperator theOperator)
         {
-            var parts = theOperator.Operands.Where(o => !ReferenceEquals(o, null)).Select(Sub).Where(s => !string.IsNullOrEmpty(s)).ToArray();
+            var parts = theOperator.Operands.Where(o => !ReferenceEquals(o, null)).Select(FormatOperand).Where(s => !string.IsNullOrEmpty(s)).ToArray();
             if (parts.Length == 0) return string.Empty;
             string separator = theOperator.OperatorType == GroupOperatorType.And ? " and " : " or ";
             return "(" + string.Join(separator, parts) + ")";
@@ -112,20 +112,20 @@ namespace TorvoBex.Framework
 
         public object Visit(InOperator theOperator)
         {
-            string left = Sub(theOperator.LeftOperand);
-            var parts = theOperator.Operands.Select(o => string.Format("{0} == {1}", left, Sub(o))).ToArray();
+            string left = FormatOperand(theOperator.LeftOperand);
+            var parts = theOperator.Operands.Select(o => string.Format("{0} == {1}", left, FormatOperand(o))).ToArray();
             return parts.Length == 0 ? "false" : "(" + string.Join(" or ", parts) + ")";
         }
 
         public object Visit(BetweenOperator theOperator)
         {
-            string test = Sub(theOperator.TestExpression);
-            return string.Format("({0} >= {1} and {0} <= {2})", test, Sub(theOperator.BeginExpression), Sub(theOperator.EndExpression));
+            string test = FormatOperand(theOperator.TestExpression);
+            return string.Format("({0} >= {1} and {0} <= {2})", test, FormatOperand(theOperator.BeginExpression), FormatOperand(theOperator.EndExpression));
         }
 
         public object Visit(FunctionOperator theOperator)
         {
-            var args = theOperator.Operands.Select(Sub).ToArray();
+            var args = theOperator.Operands.Select(FormatOperand).ToArray();
             switch (theOperator.OperatorType)
             {
                 case FunctionOperatorType.Contains: return string.Format("{0}.Contains({1})", args[0], args[1]);

@@ -21,7 +21,6 @@ using TorvoBex.Framework;
 using TorvoBex.Framework.Utility;
 using System.Linq;
 using TorvoBex.DTO;
-using I = System.Data;
 
 
 namespace TorvoBex.Framework
@@ -47,10 +46,10 @@ namespace TorvoBex.Framework
                 }
                 if (hasWorkOrderDateColumn)
                 {
-                    var column1 = gridView.Columns.ColumnByFieldName(postCode + "WorkOrderDate");
-                    if (column1 != null)
+                    var workOrderDateColumn = gridView.Columns.ColumnByFieldName(postCode + "WorkOrderDate");
+                    if (workOrderDateColumn != null)
                     {
-                        column1.Caption = string.Format("派{0}日期", item.PostName);
+                        workOrderDateColumn.Caption = string.Format("派{0}日期", item.PostName);
                     }
                 }
             }
@@ -106,8 +105,7 @@ namespace TorvoBex.Framework
         /// <param name="currentStatus"></param>
         public static bool ClickGridCheckBox(GridView gridView, string fieldName, bool currentStatus)
         {
-            bool result = false;
-            if (gridView == null) return result;
+            if (gridView == null) return false;
             gridView.PostEditor();
             Point pt = gridView.GridControl.PointToClient(Control.MousePosition);
             GridHitInfo info = gridView.CalcHitInfo(pt);
@@ -116,7 +114,7 @@ namespace TorvoBex.Framework
                 CheckAll(gridView, fieldName, currentStatus);
                 return true;
             }
-            return result;
+            return false;
 
         }
 
@@ -136,8 +134,7 @@ namespace TorvoBex.Framework
             if (rows == null || rows.Length <= 0)
                 return new List<T>();
 
-            var rs = rows.Select(gridView.GetRow).OfType<T>().ToList();
-            return rs;
+            return rows.Select(gridView.GetRow).OfType<T>().ToList();
         }
 
         public static T GetSelectedRow<T>(this GridView gridView) where T : class
@@ -146,18 +143,13 @@ namespace TorvoBex.Framework
             if (rows == null || rows.Length <= 0)
                 return default(T);
 
-            var rs = gridView.GetRow(rows[0]) as T;
-            return rs;
+            return gridView.GetRow(rows[0]) as T;
         }
 
 
         public static T GetFocusedRow<T>(this GridView gridView) where T : class
         {
-            object obj = gridView.GetFocusedRow();
-
-            var r = obj as T;
-
-            return r;
+            return gridView.GetFocusedRow() as T;
         }
         #endregion
 
@@ -205,9 +197,7 @@ namespace TorvoBex.Framework
             {
                 dic.Add(item.Column.FieldName, GetSortString(item.SortOrder));
             }
-            var r = dic.Select(a => string.Format("{0} {1}", a.Key, a.Value));
-            string rs = string.Join(",", r);
-            return rs;
+            return string.Join(",", dic.Select(a => string.Format("{0} {1}", a.Key, a.Value)));
         }
 
         private static string GetSortString(DevExpress.Data.ColumnSortOrder sortInfo)

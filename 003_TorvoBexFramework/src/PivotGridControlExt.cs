@@ -14,20 +14,20 @@ namespace TorvoBex.Framework
         public static void SaveProperty(this PivotGridControl grid)
         {
             string name = grid.GetGridId();
-            int num = 0;
+            int verNo = 0;
 			 if (TorvoBex.Framework.Controls.GridControlExt.Remote != null)
             {
-                num = TorvoBex.Framework.Controls.GridControlExt.Remote.GetVersionNo(name);
+                verNo = TorvoBex.Framework.Controls.GridControlExt.Remote.GetVersionNo(name);
             }
-            if (num == -1)
+            if (verNo == -1)
             {
-                num = 1;
+                verNo = 1;
             }
             else
             {
-                num++;
+                verNo++;
             }
-            string path = Thread.GetDomain().BaseDirectory + @"\" + AppContext.UserCode + @"\" + name + "_" + num + ".xml";
+            string path = Thread.GetDomain().BaseDirectory + @"\" + AppContext.UserCode + @"\" + name + "_" + verNo + ".xml";
             if (!Directory.Exists(Thread.GetDomain().BaseDirectory + @"\" + AppContext.UserCode + @"\"))
             {
                 Directory.CreateDirectory(Thread.GetDomain().BaseDirectory + @"\" + AppContext.UserCode + @"\");
@@ -53,17 +53,17 @@ namespace TorvoBex.Framework
 
         public static void LoadProperty(this PivotGridControl grid)
         {
-            int num =  1;
+            int verNo =  1;
             string name = grid.GetGridId();
             if (TorvoBex.Framework.Controls.GridControlExt.Remote != null)
             {
-                num = TorvoBex.Framework.Controls.GridControlExt.Remote.GetVersionNo(name);
+                verNo = TorvoBex.Framework.Controls.GridControlExt.Remote.GetVersionNo(name);
             }
-            if (num == -1)
+            if (verNo == -1)
             {
                 return;
             }
-            string path = Thread.GetDomain().BaseDirectory + @"\" + AppContext.UserCode + @"\" + name + "_" + num + ".xml";
+            string path = Thread.GetDomain().BaseDirectory + @"\" + AppContext.UserCode + @"\" + name + "_" + verNo + ".xml";
             if (File.Exists(path))
             {
                 grid.RestoreLayoutFromXml(path, OptionsLayoutBase.FullLayout);
@@ -113,8 +113,7 @@ namespace TorvoBex.Framework
 
         public static string GetGridId(this PivotGridControl grid)
         {
-            string gridId = "";
-            gridId = grid.Name;
+            string gridId = grid.Name;
             for (var parent = grid.Parent; parent != null; parent = parent.Parent)
             {
                 if (parent is UIBase || parent is PopFormBase)
@@ -150,10 +149,10 @@ namespace TorvoBex.Framework
                     }
                     if (hasWorkOrderDateColumn)
                     {
-                        var column1 = grid.Fields[postCode + "WorkOrderDate"];
-                        if (column1 != null)
+                        var workOrderDateColumn = grid.Fields[postCode + "WorkOrderDate"];
+                        if (workOrderDateColumn != null)
                         {
-                            column1.Caption = string.Format("派{0}日期", item.PostName);  
+                            workOrderDateColumn.Caption = string.Format("派{0}日期", item.PostName);  
                         }
                     }
                 }

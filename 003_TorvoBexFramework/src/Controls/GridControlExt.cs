@@ -6,7 +6,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.Utils;
@@ -27,36 +26,9 @@ namespace TorvoBex.Framework.Controls
 {
     public class GridControlExt : GridControl
     {
-        private EventHandler loadProperty;
         /// <summary>   载入表格属性前事件 </summary>
         [Description("载入表格属性前事件"), Category("扩展")]
-        public event EventHandler BeforeLoadProperty
-        {
-            add
-            {
-                EventHandler eventHandler = this.loadProperty;
-                EventHandler eventHandler2;
-                do
-                {
-                    eventHandler2 = eventHandler;
-                    EventHandler value2 = (EventHandler)Delegate.Combine(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange<EventHandler>(ref this.loadProperty, value2, eventHandler2);
-                }
-                while (eventHandler != eventHandler2);
-            }
-            remove
-            {
-                EventHandler eventHandler = this.loadProperty;
-                EventHandler eventHandler2;
-                do
-                {
-                    eventHandler2 = eventHandler;
-                    EventHandler value2 = (EventHandler)Delegate.Remove(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange<EventHandler>(ref this.loadProperty, value2, eventHandler2);
-                }
-                while (eventHandler != eventHandler2);
-            }
-        }
+        public event EventHandler BeforeLoadProperty;
 
         /// <summary>
         /// 远程属性
@@ -77,7 +49,6 @@ namespace TorvoBex.Framework.Controls
         private string elementName = "";
         #region enable page event
         private bool _enablePage = false;
-        private EventHandler onPageChanged;
         private string _oldFilterString;
 
         /// <summary>   是否启用分页. </summary>
@@ -93,33 +64,7 @@ namespace TorvoBex.Framework.Controls
 
         /// <summary>   分页改变后事件 </summary>
         [Category("分页"), Description("分页改变后事件")]
-        public event EventHandler PageChanged
-        {
-            add
-            {
-                EventHandler eventHandler = this.onPageChanged;
-                EventHandler eventHandler2;
-                do
-                {
-                    eventHandler2 = eventHandler;
-                    EventHandler value2 = (EventHandler)Delegate.Combine(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange<EventHandler>(ref this.onPageChanged, value2, eventHandler2);
-                }
-                while (eventHandler != eventHandler2);
-            }
-            remove
-            {
-                EventHandler eventHandler = this.onPageChanged;
-                EventHandler eventHandler2;
-                do
-                {
-                    eventHandler2 = eventHandler;
-                    EventHandler value2 = (EventHandler)Delegate.Remove(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange<EventHandler>(ref this.onPageChanged, value2, eventHandler2);
-                }
-                while (eventHandler != eventHandler2);
-            }
-        }
+        public event EventHandler PageChanged;
 
         private void ProcessPager(object sender,EventArgs e)
         {
@@ -131,19 +76,19 @@ namespace TorvoBex.Framework.Controls
         private void CurrGridView_ColumnFilterChanged(object sender, EventArgs e)
         {
             string newFilterString = GridControlHelper.GetFilterString(CurrGridView);
-            if (onPageChanged != null &&
+            if (PageChanged != null &&
                 this._enablePage &&
                 this._oldFilterString != newFilterString)
             {
                 this._oldFilterString = newFilterString;
-                this.onPageChanged(sender, e);
+                this.PageChanged(sender, e);
             }
         }
         private static void ProcessFilterDelay(object sender)
         {
             GridView gridView = sender as GridView;
             if (gridView == null) return;
-            if (gridView.FocusedRowHandle == -999997) //如果选中了过滤行
+            if (gridView.FocusedRowHandle == GridControl.AutoFilterRowHandle) //如果选中了过滤行
             {
                 gridView.ActiveEditor.Properties.EditValueChangedFiringMode = EditValueChangedFiringMode.Buffered;
             }
@@ -222,10 +167,10 @@ namespace TorvoBex.Framework.Controls
                     && !this.CurrGridView.IsRowSelected(e.RowHandle) && !this.CurrGridView.IsCellSelected(e.RowHandle, e.Column) && this.CurrGridView.FocusedRowHandle != e.RowHandle)
                 { e.Appearance.BackColor = GridControlExtConfig.ACTIVE_BGCOLOR; }
             }
-            catch (Exception akEx)
+            catch (Exception ex)
             {
-                MessageHelper.ShowError("表格控件CurrGridView_RowCellStyle事件发生错误:" + akEx.Message);
-                LogHelper.LogError("表格控件CurrGridView_RowCellStyle事件发生错误:" + akEx.Message + "\r\n---" + akEx.StackTrace);
+                MessageHelper.ShowError("表格控件CurrGridView_RowCellStyle事件发生错误:" + ex.Message);
+                LogHelper.LogError("表格控件CurrGridView_RowCellStyle事件发生错误:" + ex.Message + "\r\n---" + ex.StackTrace);
             }
 
         }
@@ -235,10 +180,10 @@ namespace TorvoBex.Framework.Controls
             string newSortInfo = GridControlHelper.GetSortInfoString(CurrGridView);
             if (this._enablePage && _sortInfo != newSortInfo)
             {
-                if (this.onPageChanged != null)
+                if (this.PageChanged != null)
                 {
                     _sortInfo = newSortInfo;
-                    this.onPageChanged(sender, e);
+                    this.PageChanged(sender, e);
                 }
             }
         }
@@ -553,7 +498,7 @@ namespace TorvoBex.Framework.Controls
             config.FooterBgColor = this.CurrGridView.Appearance.FooterPanel.BackColor;
             config.FooterFont = this.CurrGridView.Appearance.FooterPanel.Font;
             config.ShowRowNum = this.ShowRowNum;
-            int num = 0;
+            int bandRowIndex = 0;
             DataTable dt = new DataTable();
             dt.Columns.Add("Display", typeof(bool));
             dt.Columns.Add("DataPropertyName", typeof(string));
@@ -596,11 +541,11 @@ namespace TorvoBex.Framework.Controls
                 BandedGridView bgv = CurrGridView as BandedGridView;
                 foreach (GridBand band in bgv.Bands)
                 {
-                    num = config.dgvConfigBand.Rows.Add();
-                    config.dgvConfigBand.Rows[num].Cells["colBandDisplay"].Value = band.Visible;
-                    config.dgvConfigBand.Rows[num].Cells["colBandName"].Value = band.Name;
-                    config.dgvConfigBand.Rows[num].Cells["colBandTitle"].Value = band.Caption;
-                    config.dgvConfigBand.Rows[num].Cells["colBandFixed"].Value = fixedStyles[(int)band.Fixed];
+                    bandRowIndex = config.dgvConfigBand.Rows.Add();
+                    config.dgvConfigBand.Rows[bandRowIndex].Cells["colBandDisplay"].Value = band.Visible;
+                    config.dgvConfigBand.Rows[bandRowIndex].Cells["colBandName"].Value = band.Name;
+                    config.dgvConfigBand.Rows[bandRowIndex].Cells["colBandTitle"].Value = band.Caption;
+                    config.dgvConfigBand.Rows[bandRowIndex].Cells["colBandFixed"].Value = fixedStyles[(int)band.Fixed];
                 }
             }
             if (config.ShowDialog() == DialogResult.OK)
@@ -636,7 +581,7 @@ namespace TorvoBex.Framework.Controls
                     if (config.dgvConfig.Rows[i].Cells["colFooter"].Value != null)
                     {
                         itemIndex = ((DataGridViewComboBoxCell)config.dgvConfig.Rows[i].Cells["colFooter"]).Items.IndexOf(config.dgvConfig.Rows[i].Cells["colFooter"].Value);
-                        if (itemIndex != -1 && (itemIndex != 6 || column.SummaryItem != null))
+                        if (itemIndex != -1 && (itemIndex != (int)SummaryItemType.None || column.SummaryItem != null))
                         {
                             if (column.SummaryItem != null)
                             {
@@ -743,9 +688,9 @@ namespace TorvoBex.Framework.Controls
         public void LoadProperty()
         {
             if (UIBase.DesignMode) return;
-            if (loadProperty != null)
+            if (BeforeLoadProperty != null)
             {
-                loadProperty(this, new EventArgs());
+                BeforeLoadProperty(this, new EventArgs());
             }
             int verNo = 1;
             if (Remote != null)

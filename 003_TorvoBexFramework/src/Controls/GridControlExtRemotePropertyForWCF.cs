@@ -22,8 +22,7 @@ namespace TorvoBex.Framework.Controls
             UserGridLayout model = ServiceFactory.Invoke<IUserGridLayoutService, UserGridLayout>(f => f.GetEntityByKey(AppContext.UserId, AppContext.OrgCode,elementName));
             if (model != null)
             {
-                MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(model.Layout));
-                return stream;
+                return new MemoryStream(Encoding.UTF8.GetBytes(model.Layout));
             }
             return null;
         }

@@ -51,12 +51,12 @@ namespace TorvoBex.Framework.Controls
         /// <returns></returns>
         public static List<TreeListNode> GetAllNodes(this TreeList treeList, bool isIncludeParentNode = false)
         {
-            List<TreeListNode> checkedNodes = new List<TreeListNode>();
+            List<TreeListNode> nodes = new List<TreeListNode>();
             foreach (TreeListNode Tn in treeList.Nodes)
             {
                 if (Tn.Nodes.Count == 0 || isIncludeParentNode)
                 {
-                    checkedNodes.Add(Tn);
+                    nodes.Add(Tn);
                 }
                 TreeListNode node = Tn;
                 Stack<TreeListNode> treeNodes = new Stack<TreeListNode>();
@@ -70,18 +70,18 @@ namespace TorvoBex.Framework.Controls
                         {
                             if (isIncludeParentNode)
                             {
-                                checkedNodes.Add(Tnode);
+                                nodes.Add(Tnode);
                             }
                             treeNodes.Push(Tnode);
                         }
                         else
                         {
-                            checkedNodes.Add(Tnode);
+                            nodes.Add(Tnode);
                         }
                     }
                 }
             }
-            return checkedNodes;
+            return nodes;
         }
 
         /// <summary>

@@ -12,6 +12,8 @@ namespace DevExpress.XtraGrid
 {
     public class GridControl : UserControl, ISupportInitialize
     {
+        public const int AutoFilterRowHandle = -999997;
+
         private BaseView mainView;
         private object dataSource;
 
