@@ -27,7 +27,7 @@ namespace TorvoBex.Framework
             InitializeComponent();
             if (image != null)
             {
-                pictureEdit1.Image = (Image)image;
+                pictureEdit1.Image = image;
                 pictureEdit1.Properties.SizeMode = DevExpress.XtraEditors.Controls.PictureSizeMode.Clip;
                 zoomTrackBarControl1.EditValue = Convert.ToInt32(CalcZoomPercent(image) * 100);
                 zoomTrackBarControl1.LostFocus += zoomTrackBarControl1_LostFocus;
@@ -89,7 +89,7 @@ namespace TorvoBex.Framework
                 if (image != null)
                 {
                     bool isModified = pictureEdit1.IsModified && image == pictureEdit1.Image;
-                    pictureEdit1.Image = (Image)image;
+                    pictureEdit1.Image = image;
                     zoomTrackBarControl1.EditValue = Convert.ToInt32(CalcZoomPercent(image) * 100);
                     pictureEdit1.IsModified = isModified;
                 }
@@ -104,7 +104,7 @@ namespace TorvoBex.Framework
                 if (image != null)
                 {
                     bool isModified = pictureEdit1.IsModified && image == pictureEdit1.Image;
-                    pictureEdit1.Image = (Image)image;
+                    pictureEdit1.Image = image;
                     zoomTrackBarControl1.EditValue = Convert.ToInt32(CalcZoomPercent(image) * 100);
                     pictureEdit1.IsModified = isModified;
                 }

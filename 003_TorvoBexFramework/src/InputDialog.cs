@@ -11,43 +11,43 @@ namespace TorvoBex.Framework
     /// </summary>
     public partial class InputDialog : PopFormBase
     {
-        InputType inputTye;
+        InputType inputType;
         Control inputControl;
 
-        public InputDialog(InputType inputTye, string caption, string hint)
+        public InputDialog(InputType inputType, string caption, string hint)
         {
             InitializeComponent();            
-            this.inputTye = inputTye;
+            this.inputType = inputType;
             this.Text = caption;
             lblHint.Text = hint;
-            if (inputTye == InputType.Date)
+            if (inputType == InputType.Date)
             {
                 System.Windows.Forms.DateTimePicker edit = new DateTimePicker();
                 edit.Format = DateTimePickerFormat.Custom;
                 edit.CustomFormat = "yyyy年MM月dd日";
                 inputControl = edit;
             }
-            else if (inputTye == InputType.Time)
+            else if (inputType == InputType.Time)
             {
                 System.Windows.Forms.DateTimePicker edit = new DateTimePicker();
                 edit.Format = DateTimePickerFormat.Custom;
                 edit.CustomFormat = "HH:mm:ss";
                 inputControl = edit;
             }
-            else if (inputTye == InputType.DateTime)
+            else if (inputType == InputType.DateTime)
             {
                 System.Windows.Forms.DateTimePicker edit = new DateTimePicker();
                 edit.Format = DateTimePickerFormat.Custom;
                 edit.CustomFormat = "yyyy年MM月dd日 HH时mm分ss秒";
                 inputControl = edit;
             }
-            else if (inputTye == InputType.Numeric)
+            else if (inputType == InputType.Numeric)
             {
                 SpinEdit edit = new SpinEdit();
                 edit.Properties.IsFloatValue = true;
                 inputControl = edit;
             }
-            else if (inputTye == InputType.IntNumeric)
+            else if (inputType == InputType.IntNumeric)
             {
                 SpinEdit edit = new SpinEdit();
                 edit.Properties.IsFloatValue = false;
@@ -67,13 +67,13 @@ namespace TorvoBex.Framework
         {
             get
             {
-                if (inputTye == InputType.Date || inputTye == InputType.Time || inputTye == InputType.DateTime)
+                if (inputType == InputType.Date || inputType == InputType.Time || inputType == InputType.DateTime)
                     return (inputControl as DateTimePicker).Value;
                 throw new ApplicationException("返回类型错误！");
             }
             set
             {
-                if (inputTye == InputType.Date || inputTye == InputType.Time || inputTye == InputType.DateTime)
+                if (inputType == InputType.Date || inputType == InputType.Time || inputType == InputType.DateTime)
                     (inputControl as DateTimePicker).Value = value;
                 else
                     throw new ApplicationException("类型错误！");
@@ -96,13 +96,13 @@ namespace TorvoBex.Framework
         {
             get
             {
-                if (inputTye == InputType.IntNumeric)
+                if (inputType == InputType.IntNumeric)
                     return Convert.ToInt32((inputControl as SpinEdit).Value);
                 throw new ApplicationException("返回类型错误！");
             }
             set
             {
-                if (inputTye == InputType.IntNumeric)
+                if (inputType == InputType.IntNumeric)
                     (inputControl as SpinEdit).Value = value;
                 else
                     throw new ApplicationException("类型错误！");
@@ -113,13 +113,13 @@ namespace TorvoBex.Framework
         {
             get
             {
-                if (inputTye == InputType.IntNumeric || inputTye == InputType.Numeric)
+                if (inputType == InputType.IntNumeric || inputType == InputType.Numeric)
                     return (inputControl as SpinEdit).Value;
                 throw new ApplicationException("返回类型错误！");
             }
             set
             {
-                if (inputTye == InputType.IntNumeric || inputTye == InputType.Numeric)
+                if (inputType == InputType.IntNumeric || inputType == InputType.Numeric)
                     (inputControl as SpinEdit).Value = value;
                 else
                     throw new ApplicationException("类型错误！");

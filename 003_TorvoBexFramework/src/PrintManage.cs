@@ -65,8 +65,8 @@ namespace TorvoBex.Framework
 
                     gcReportTemplate.DataSource = ServiceFactory.Invoke<IReportTemplateService, List<TorvoBex.Model.Sys.ReportTemplate>>(f => f.GetReportTemplateList(classCode));
                     this.mnuNew.Enabled = PermissionValidate("Template_ReportTemplate_Add");
-                    this.munDesign.Enabled = PermissionValidate("Template_ReportTemplate_Design");
-                    this.numCopy.Enabled = PermissionValidate("Template_ReportTemplate_Copy");
+                    this.mnuDesign.Enabled = PermissionValidate("Template_ReportTemplate_Design");
+                    this.mnuCopy.Enabled = PermissionValidate("Template_ReportTemplate_Copy");
                     this.mnuGetServer.Enabled = PermissionValidate("Template_ReportTemplate_GetServer");
                     this.btnDel.Enabled = PermissionValidate("Template_ReportTemplate_Del");
                 });
@@ -160,7 +160,7 @@ namespace TorvoBex.Framework
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void munDesign_Click(object sender, EventArgs e)
+        private void mnuDesign_Click(object sender, EventArgs e)
         {
             if (this.gvReportTemplate.FocusedRowHandle >= 0)
             {
@@ -323,7 +323,7 @@ namespace TorvoBex.Framework
             }
         }
 
-        private void numCopy_Click(object sender, EventArgs e)
+        private void mnuCopy_Click(object sender, EventArgs e)
         {
             if (this.gvReportTemplate.FocusedRowHandle >= 0)
             {
@@ -444,9 +444,9 @@ namespace TorvoBex.Framework
             this.gcReportTemplate = new TorvoBex.Framework.Controls.GridControlExt();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.mnuNew = new System.Windows.Forms.ToolStripMenuItem();
-            this.munDesign = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuDesign = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripSeparator();
-            this.numCopy = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuCopy = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuGetServer = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripSeparator();
             this.btnDel = new System.Windows.Forms.ToolStripMenuItem();
@@ -479,9 +479,9 @@ namespace TorvoBex.Framework
             // 
             this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mnuNew,
-            this.munDesign,
+            this.mnuDesign,
             this.toolStripMenuItem1,
-            this.numCopy,
+            this.mnuCopy,
             this.mnuGetServer,
             this.toolStripMenuItem2,
             this.btnDel,
@@ -496,24 +496,24 @@ namespace TorvoBex.Framework
             this.mnuNew.Text = "新建";
             this.mnuNew.Click += new System.EventHandler(this.mnuNew_Click);
             // 
-            // munDesign
+            // mnuDesign
             // 
-            this.munDesign.Name = "munDesign";
-            this.munDesign.Size = new System.Drawing.Size(160, 22);
-            this.munDesign.Text = "设计";
-            this.munDesign.Click += new System.EventHandler(this.munDesign_Click);
+            this.mnuDesign.Name = "mnuDesign";
+            this.mnuDesign.Size = new System.Drawing.Size(160, 22);
+            this.mnuDesign.Text = "设计";
+            this.mnuDesign.Click += new System.EventHandler(this.mnuDesign_Click);
             // 
             // toolStripMenuItem1
             // 
             this.toolStripMenuItem1.Name = "toolStripMenuItem1";
             this.toolStripMenuItem1.Size = new System.Drawing.Size(157, 6);
             // 
-            // numCopy
+            // mnuCopy
             // 
-            this.numCopy.Name = "numCopy";
-            this.numCopy.Size = new System.Drawing.Size(160, 22);
-            this.numCopy.Text = "复制";
-            this.numCopy.Click += new System.EventHandler(this.numCopy_Click);
+            this.mnuCopy.Name = "mnuCopy";
+            this.mnuCopy.Size = new System.Drawing.Size(160, 22);
+            this.mnuCopy.Text = "复制";
+            this.mnuCopy.Click += new System.EventHandler(this.mnuCopy_Click);
             // 
             // mnuGetServer
             // 
@@ -613,9 +613,9 @@ namespace TorvoBex.Framework
         private DevExpress.XtraGrid.Columns.GridColumn colRemark;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         private System.Windows.Forms.ToolStripMenuItem mnuNew;
-        private System.Windows.Forms.ToolStripMenuItem munDesign;
+        private System.Windows.Forms.ToolStripMenuItem mnuDesign;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem1;
-        private System.Windows.Forms.ToolStripMenuItem numCopy;
+        private System.Windows.Forms.ToolStripMenuItem mnuCopy;
         private System.Windows.Forms.ToolStripMenuItem mnuGetServer;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem2;
         private System.Windows.Forms.ToolStripMenuItem btnDel;

@@ -83,7 +83,7 @@ namespace TorvoBex.Framework
                 dataSource = ((BindingSource)dataSource).DataSource;
 
             //获取数据对象的类型
-            Type objectType = dataSource is Type ? ((dynamic)dataSource).UnderlyingSystemType : ListBindingHelper.GetListItemType(dataSource);
+            Type objectType = dataSource is Type ? ((Type)dataSource).UnderlyingSystemType : ListBindingHelper.GetListItemType(dataSource);
 
             PropertyInfo objectPro = objectType.GetProperty(BindingField);
             if (objectPro == null)

@@ -136,12 +136,11 @@ namespace TorvoBex.Framework
                 
             };
             var dic = new List<RequiredCategoryViewDto>();
-            foreach (var dlll in dlls)
+            foreach (var dllName in dlls)
             {
-                var ass = Assembly.LoadFrom(System.IO.Path.Combine(_appPath, dlll));
+                var ass = Assembly.LoadFrom(System.IO.Path.Combine(_appPath, dllName));
                 var types = ass.GetTypes().Where(t => t.IsClass && !t.IsGenericType &&
                     !string.IsNullOrEmpty(CustomAttributeHelper.GetCustomAttributeValue<RequiredCategoryAttribute>(t, f => f.CategoryKey))).ToArray();
-                var tmpNames = new List<string>();
                 foreach (var type in types)
                 {
                     var att = type.GetCustomAttributes(typeof(RequiredCategoryAttribute), true).FirstOrDefault() as RequiredCategoryAttribute;
@@ -159,8 +158,7 @@ namespace TorvoBex.Framework
                                 field = GetFieldInfo(edit)
                             }).Where(a =>
                             {
-                                var gv = a.field;
-                                return !string.IsNullOrEmpty(gv.Key) && !string.IsNullOrEmpty(a.field.Value);
+                                return !string.IsNullOrEmpty(a.field.Key) && !string.IsNullOrEmpty(a.field.Value);
                             }).Select(a => new RequiredFieldViewDto
                             {
                                 FieldName = a.field.Key,
@@ -193,7 +191,7 @@ namespace TorvoBex.Framework
                     dataSource = ((BindingSource)dataSource).DataSource;
                 if (dataSource is Type)
                 {
-                    type = ((dynamic)dataSource).UnderlyingSystemType;
+                    type = ((Type)dataSource).UnderlyingSystemType;
                 }
                 else
                 {
@@ -291,11 +289,10 @@ namespace TorvoBex.Framework
 
         private static void AddRequiredControls(Control parent, List<RequiredFieldViewDto> requiredFields, DXValidationProvider dxValidationProvider)
         {
-            Control rootCtrl = parent;
-            RequiredFieldComponent requiredFieldComponent = GetPrivateField<RequiredFieldComponent>(rootCtrl, "requiredFieldComponent1");
+            RequiredFieldComponent requiredFieldComponent = GetPrivateField<RequiredFieldComponent>(parent, "requiredFieldComponent1");
             if (requiredFieldComponent != null)
             {
-                List<Control> allCtrls = FindAllControl(rootCtrl);
+                List<Control> allCtrls = FindAllControl(parent);
                 foreach (var edit in allCtrls.OfType<DevExpress.XtraEditors.BaseEdit>().Where(a => !a.Properties.ReadOnly && a.Properties.Editable && a.Enabled && a.Visible)
                     .Select(ctrl => new
                     {
@@ -387,8 +384,8 @@ namespace TorvoBex.Framework
         /// </summary>
         private static void SetOwnAttribute(PropertyDescriptor property, Attribute attribute)
         {
-            PropertyInfo array = typeof(MemberDescriptor).GetProperty("AttributeArray", BindingFlags.Instance | BindingFlags.NonPublic);
-            array.SetValue(property, ((Attribute[])array.GetValue(property)).Where(a => a.GetType() != attribute.GetType()).Concat(new[] { attribute }).ToArray());
+            PropertyInfo attributeArray = typeof(MemberDescriptor).GetProperty("AttributeArray", BindingFlags.Instance | BindingFlags.NonPublic);
+            attributeArray.SetValue(property, ((Attribute[])attributeArray.GetValue(property)).Where(a => a.GetType() != attribute.GetType()).Concat(new[] { attribute }).ToArray());
         }
     }
 }

@@ -156,14 +156,14 @@ namespace TorvoBex.Tests
                 Select(form, "简版");
                 using (Dialogs(("FrmPrintTemplateEdit", f => { Find(f, "txtName").Text = "  "; Click(f, "btnOK"); })))
                 {
-                    Ui.Get<ToolStripMenuItem>(form, "numCopy").PerformClick();
+                    Ui.Get<ToolStripMenuItem>(form, "mnuCopy").PerformClick();
                 }
                 Assert.Equal(new[] { "模板名称不能为空！" }, Ui.Messages);
                 Assert.Equal(rows, list().Count);
                 Select(form, "简版");
                 using (Dialogs(("FrmPrintTemplateEdit", f => { Find(f, "txtName").Text = "简版副本"; Click(f, "btnOK"); })))
                 {
-                    Ui.Get<ToolStripMenuItem>(form, "numCopy").PerformClick();
+                    Ui.Get<ToolStripMenuItem>(form, "mnuCopy").PerformClick();
                 }
                 var copy = Select(form, "简版副本");
                 Ui.Messages.Clear();

@@ -99,9 +99,7 @@ namespace TorvoBex.Framework.Utility
                     factoryDic.Add(factoryKey, factory);
                 }
             }
-            TChannel channel = factory.CreateChannel(timeout);
-
-            return channel;
+            return factory.CreateChannel(timeout);
         }
 
         /// <summary>
@@ -120,7 +118,6 @@ namespace TorvoBex.Framework.Utility
         /// <returns></returns>
         private static TResult TryFunc<TChannel, TResult>(Func<TChannel, TResult> func, TChannel channel)
         {
-            string channelKey = typeof(TChannel).FullName;
             try
             {
                 var value = func.Invoke(channel);
@@ -229,14 +226,8 @@ namespace TorvoBex.Framework.Utility
 
         public static TResult Invoke<TChannel, TResult>(Func<TChannel, TResult> func, int timeout = 0)
         {
-            var channel = default(TChannel);
-
-            channel = CreateChannel<TChannel>(timeout);
-            var result = default(TResult);
-
-            result = TryFunc(func, channel);
-
-            return result;
+            var channel = CreateChannel<TChannel>(timeout);
+            return TryFunc(func, channel);
         }
         /// <summary>
         /// 通道工厂缓存Dictionary

@@ -184,13 +184,13 @@ namespace TorvoBex.Selector
         }
         private void gridConstructionPlanPic_Load(object sender, EventArgs e)
         {
-            HandleGridColunmnVisible();
+            HandleGridColumnVisible();
         }
 
         /// <summary>
         /// 处理界面图片、描述、位置是否显示
         /// </summary>
-        private void HandleGridColunmnVisible()
+        private void HandleGridColumnVisible()
         {
             if (!IsShowPictureDesc && this.colPictureDesc != null)
             {
@@ -216,29 +216,29 @@ namespace TorvoBex.Selector
             {
                 Boolean isUploadFileByDwg = ServiceFactory.Invoke<IConfigService, bool>(o => o.GetValueToBoolean(Framework.AppContext.OrgCode, "B02018"));
                               
-                OpenFileDialog openFileDilog = new OpenFileDialog();
-                openFileDilog.Filter = this.isSpecialFilter ? "图片|*.jpg;*.png;*.jpeg;*.gif;" : "文件|*.jpg;*.png;*.jpeg;*.bmp;*.gif;*.txt;*.rar;*.zip;*.xlsx;*.xls;*.doc;*.docx;*.pdf;*.dwg;*.dwt;*.dws;*.dxf;*.ppt;*.pptx";
-                openFileDilog.Multiselect = true;
-                if (openFileDilog.ShowDialog() == DialogResult.OK)
+                OpenFileDialog openFileDialog = new OpenFileDialog();
+                openFileDialog.Filter = this.isSpecialFilter ? "图片|*.jpg;*.png;*.jpeg;*.gif;" : "文件|*.jpg;*.png;*.jpeg;*.bmp;*.gif;*.txt;*.rar;*.zip;*.xlsx;*.xls;*.doc;*.docx;*.pdf;*.dwg;*.dwt;*.dws;*.dxf;*.ppt;*.pptx";
+                openFileDialog.Multiselect = true;
+                if (openFileDialog.ShowDialog() == DialogResult.OK)
                 {
                     Action action = () =>
                     {
-                        for (int a = 0; a < openFileDilog.FileNames.ToList().Count; a++)
+                        for (int a = 0; a < openFileDialog.FileNames.ToList().Count; a++)
                         {
 
                             FileAttachment fileAttachment = new FileAttachment();
-                            fileAttachment.Path = openFileDilog.FileNames[a];
+                            fileAttachment.Path = openFileDialog.FileNames[a];
                             String fileType = Path.GetExtension(fileAttachment.Path).ToLower();
                             
                             fileAttachment.FileRefererId = this._fileRefererId;
-                            fileAttachment.Name = openFileDilog.FileNames[a].Substring(openFileDilog.FileName.LastIndexOf("\\") + 1);
+                            fileAttachment.Name = openFileDialog.FileNames[a].Substring(openFileDialog.FileName.LastIndexOf("\\") + 1);
                             fileAttachment.IsUploaded = true;
                             fileAttachment.Description = "填写文件描述";
                             fileAttachment.FileType = fileType;
                             // 如果是.jpg .png .jpeg .bmp .gif .tif .tiff 就读取图片展示  
                             if (fileType == ".jpg" || fileType == ".png" || fileType == ".jpeg" || fileType == ".bmp" || fileType == ".gif" || fileType == ".tif" || fileType == ".tiff")
                             {
-                                fileAttachment.Image = GetImage(openFileDilog.FileNames[a]);
+                                fileAttachment.Image = GetImage(openFileDialog.FileNames[a]);
                             }
                             fileAttachment.__State = DataRowState.Added;
                             this.fileAttachmentBindingSource.Add(fileAttachment);
@@ -354,9 +354,7 @@ namespace TorvoBex.Selector
         {
             fileAttachmentBindingSource.EndEdit();
             this.lavConstructionPlanPic.PostEditor();
-            EntityCollection<FileAttachment> list = new EntityCollection<FileAttachment>();
-            list = _fileAttachmentList;
-            foreach (FileAttachment obj in list.GetAllList())
+            foreach (FileAttachment obj in _fileAttachmentList.GetAllList())
             {
                 if (obj.__State == DataRowState.Added && obj.IsDelete)
                 {
@@ -364,7 +362,6 @@ namespace TorvoBex.Selector
                     this.fileAttachmentBindingSource.Remove(obj);
                 }
             }
-            _fileAttachmentList = list;
 
             if (this._isCopyToNewRefId)
             {
@@ -422,56 +419,56 @@ namespace TorvoBex.Selector
 
         private void pictureEdit_DoubleClick(object sender, EventArgs e)
         {
-            FileAttachment FileAttachment = this.fileAttachmentBindingSource.Current as FileAttachment;
-            if (FileAttachment == null) return;
-            if (FileAttachment.Image == null) return;
+            FileAttachment fileAttachment = this.fileAttachmentBindingSource.Current as FileAttachment;
+            if (fileAttachment == null) return;
+            if (fileAttachment.Image == null) return;
 
-            if (FileAttachment.Path != null && FileAttachment.Path != "")
+            if (fileAttachment.Path != null && fileAttachment.Path != "")
             {
-                bool exists = File.Exists(FileAttachment.Path);
+                bool exists = File.Exists(fileAttachment.Path);
                 if (exists)
                 {
-                    using (Image img = Image.FromFile(FileAttachment.Path))
+                    using (Image img = Image.FromFile(fileAttachment.Path))
                     {
-                        FileAttachment.Image = new Bitmap(img);
+                        fileAttachment.Image = new Bitmap(img);
                     }
                 }
                 else
                 {
-                    FileAttachment.Image = FileUploadHelper.GetImage("", FileAttachment.Path, true) as Bitmap;
+                    fileAttachment.Image = FileUploadHelper.GetImage("", fileAttachment.Path, true) as Bitmap;
                 }
             }
 
-            using (var imageView = new ImageView(FileAttachment.Image))
+            using (var imageView = new ImageView(fileAttachment.Image))
             {
                 imageView.PrevImage = () =>
                 {
                     fileAttachmentBindingSource.MovePrevious();
-                    FileAttachment = fileAttachmentBindingSource.Current as FileAttachment;
-                    string ex = Path.GetExtension(FileAttachment.Path ?? "").ToLower();
-                    if (FileAttachment.Path != null && FileAttachment.Path != "" && FileAttachment.__State != DataRowState.Added && (ex == ".jpg" || ex == ".png" || ex == ".jpeg" || ex == ".bmp" || ex == ".gif" || ex == ".tif" || ex == ".tiff"))
+                    fileAttachment = fileAttachmentBindingSource.Current as FileAttachment;
+                    string ex = Path.GetExtension(fileAttachment.Path ?? "").ToLower();
+                    if (fileAttachment.Path != null && fileAttachment.Path != "" && fileAttachment.__State != DataRowState.Added && (ex == ".jpg" || ex == ".png" || ex == ".jpeg" || ex == ".bmp" || ex == ".gif" || ex == ".tif" || ex == ".tiff"))
                     {
-                        if (FileAttachment.Path.Substring(0, 1) == "0")
+                        if (fileAttachment.Path.Substring(0, 1) == "0")
                         {
-                            FileAttachment.Image = FileUploadHelper.GetImage("", FileAttachment.Path, true) as Bitmap;
+                            fileAttachment.Image = FileUploadHelper.GetImage("", fileAttachment.Path, true) as Bitmap;
                         }
                     }
-                    if (FileAttachment.Image != null) return FileAttachment.Image;
+                    if (fileAttachment.Image != null) return fileAttachment.Image;
                     return null;
                 };
                 imageView.NextImage = () =>
                 {
                     fileAttachmentBindingSource.MoveNext();
-                    FileAttachment = fileAttachmentBindingSource.Current as FileAttachment;
-                    string ex = Path.GetExtension(FileAttachment.Path ?? "").ToLower();
-                    if (FileAttachment.Path != null && FileAttachment.Path != "" && FileAttachment.__State != DataRowState.Added && (ex == ".jpg" || ex == ".png" || ex == ".jpeg" || ex == ".bmp" || ex == ".gif" || ex == ".tif" || ex == ".tiff"))
+                    fileAttachment = fileAttachmentBindingSource.Current as FileAttachment;
+                    string ex = Path.GetExtension(fileAttachment.Path ?? "").ToLower();
+                    if (fileAttachment.Path != null && fileAttachment.Path != "" && fileAttachment.__State != DataRowState.Added && (ex == ".jpg" || ex == ".png" || ex == ".jpeg" || ex == ".bmp" || ex == ".gif" || ex == ".tif" || ex == ".tiff"))
                     {
-                        if (FileAttachment.Path.Substring(0, 1) == "0")
+                        if (fileAttachment.Path.Substring(0, 1) == "0")
                         {
-                            FileAttachment.Image = FileUploadHelper.GetImage("", FileAttachment.Path, true) as Bitmap;
+                            fileAttachment.Image = FileUploadHelper.GetImage("", fileAttachment.Path, true) as Bitmap;
                         }
                     }
-                    if (FileAttachment.Image != null) return FileAttachment.Image;
+                    if (fileAttachment.Image != null) return fileAttachment.Image;
                     return null;
                 };
 
