@@ -135,7 +135,7 @@ namespace TorvoBex.Framework
                 "TorvoBex.Mm.dll"
                 
             };
-            var dic = new List<RequiredCategoryViewDto>();
+            var categories = new List<RequiredCategoryViewDto>();
             foreach (var dllName in dlls)
             {
                 var ass = Assembly.LoadFrom(System.IO.Path.Combine(_appPath, dllName));
@@ -166,18 +166,18 @@ namespace TorvoBex.Framework
                                 ValidateRuleJson = string.Empty,
 
                             }).ToList();
-                        var f = new RequiredCategoryViewDto
+                        var category = new RequiredCategoryViewDto
                         {
                             CategoryKey = categoryKey,
                             CategoryName = categoryName,
                             Fields = fields
                         };
-                        dic.Add(f);
+                        categories.Add(category);
                         ctrl.Dispose();
                     }
                 }
             }
-            return dic;
+            return categories;
         }
 
         private static KeyValuePair<string, string> GetFieldInfo(DevExpress.XtraEditors.BaseEdit edit)
